@@ -1,0 +1,139 @@
+using Krypton.Toolkit;
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace PDF_editor
+{
+    public partial class CropPageForm : KryptonForm
+    {
+        /// <summary>
+        /// Holds panel coordinates while dragging and page-pixel coordinates only after Crop is
+        /// clicked.
+        /// </summary>
+        public Rectangle CropRectangle;
+        Bitmap PageImage;
+        Point dragStart;
+        public CropPageForm(Bitmap Page)
+        {
+            this.PageImage = Page;
+            InitializeComponent();
+            panelPage.Invalidate();
+        }
+
+        private void btnCrop_Click(object sender, EventArgs e)
+        {
+            // Must match the 620-on-the-longer-side scale in ResizePanelPage, so dividing maps
+            // panel pixels back to page pixels. For a 1240x1754 page the factor is 620/1754 ≈
+            // 0.353, so a panel X of 100 becomes 283.
+            double emultiplicator =  PageImage.Width / (double)PageImage.Height > 1 ?   620/(double)PageImage.Width : 620/(double)PageImage.Height;
+            CropRectangle.X = (int)Math.Round(CropRectangle.X / emultiplicator);
+            CropRectangle.Y = (int)Math.Round(CropRectangle.Y / emultiplicator);
+            CropRectangle.Width = (int)Math.Round(CropRectangle.Width / emultiplicator);
+            CropRectangle.Height = (int)Math.Round(CropRectangle.Height / emultiplicator);
+            this.Close();
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            CropRectangle = new Rectangle(0, 0, 0, 0);
+            this.Close();
+        }
+
+        private void panelPage_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+               this.dragStart = new Point(e.X, e.Y);
+               this.CropRectangle = new Rectangle(e.X,e.Y,0,0);
+                panelPage.Refresh();
+            }
+        }
+
+        private void panelPage_MouseMove(object sender, MouseEventArgs e)
+        {
+            if(e.Button == MouseButtons.Left) {
+                int ext_x =  this.dragStart.X;
+                int ext_y = this.dragStart.Y;
+                int lim_x = e.X;
+                int lim_y = e.Y;
+                int Width = Math.Abs(ext_x - lim_x);
+                int Height = Math.Abs(ext_y - lim_y);
+                // The top-left corner is the smaller coordinate on each axis, so dragging in any
+                // direction gives a non-negative width and height.
+                this.CropRectangle = new Rectangle(ext_x  < lim_x ? ext_x : lim_x, ext_y  < lim_y ? ext_y : lim_y, Width , Height );
+                panelPage.Refresh();
+            }
+        }
+
+        private void panelPage_MouseUp(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                int ext_x = this.dragStart.X;
+                int ext_y = this.dragStart.Y;
+                int lim_x = e.X;
+                int lim_y = e.Y;
+                int Width = Math.Abs(ext_x - lim_x);
+                int Height = Math.Abs(ext_y - lim_y);
+                this.CropRectangle = new Rectangle(ext_x < lim_x ? ext_x : lim_x, ext_y < lim_y ? ext_y : lim_y, Width, Height);
+                panelPage.Refresh();
+            }
+        }
+
+        private void CropPageForm_Resize(object sender, EventArgs e)
+        {
+            ResizePanelPage();
+            panelPage.Invalidate();
+        }
+        private void ResizePanelPage()
+        {
+            int maxSize = 620;
+            int width = 0;
+            int height = 0;
+            // A ratio above 1 means a landscape page. For example, 1000x500 gives a 620x310 panel.
+            double Multiplicator = PageImage.Width / (double)PageImage.Height;
+            if ( Multiplicator > 1)
+            {
+                width = maxSize;
+                height = (int)Math.Round(maxSize / (Multiplicator));
+            }
+            else
+            {
+                width = (int)Math.Round(maxSize *  Multiplicator  );
+                height = maxSize;
+            }
+            panelPage.Width = width;
+            panelPage.Height = height;
+            panelPage.Left = (int)Math.Round((this.ClientSize.Width - width) / (double)2);
+            // Centres the panel in the space above the bottom button bar.
+            panelPage.Top = (int)Math.Round((this.ClientSize.Height - height - panelBottom.Height) / (double)2);
+
+        }
+
+
+        private void panelPage_Paint(object sender, PaintEventArgs e)
+        {            
+            // The page is stretched over the whole client area, so mouse positions are in scaled
+            // panel pixels.
+            e.Graphics.DrawImage(
+             this.PageImage,
+             new RectangleF(0, 0, this.panelPage.ClientSize.Width, this.panelPage.ClientSize.Height),
+             new RectangleF(0, 0, PageImage.Width, PageImage.Height),
+             GraphicsUnit.Pixel);
+          
+            // A zero-size area, such as after a bare click or Cancel, draws no frame.
+            if (this.CropRectangle.Width > 0 && this.CropRectangle.Height > 0)
+            {
+                Brush ssb = new SolidBrush(Color.LimeGreen);
+                e.Graphics.DrawRectangle(new Pen(ssb, 2),CropRectangle);
+            }
+        }
+
+        private void CropPageForm_Shown(object sender, EventArgs e)
+        {         
+            ResizePanelPage();
+            panelPage.Invalidate();
+        }
+    }
+}
