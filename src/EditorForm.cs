@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
+using System.Drawing.Text;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
@@ -16,6 +17,228 @@ namespace PDF_editor
     public partial class EditorForm : KryptonForm
 
     {
+        /// <summary>
+        /// What the pending background is made of. Background objects keep it, and ApplyChanges
+        /// draws by it.
+        /// </summary>
+        public enum BackgroundTypes { None, Image, Color }
+        /// <summary>
+        /// The handle of a pending rectangle that SetCursor finds under the pointer and SetNewSize
+        /// drags. Center moves the whole rectangle.
+        /// </summary>
+        private enum ResizeControlPoints { Center, LeftTop, RightTop, LeftBottom, RightBottom, LeftMiddle, RightMiddle, TopMiddle, BottomMiddle }
+
+        private ExtendedPdfDocument PdfDoc;
+        /// <summary>
+        /// -1 while no page is chosen.
+        /// </summary>
+        private int CurrentPageIndex;
+        private Bitmap CurrentPageImage;
+        /// <summary>
+        /// Page units per panel pixel.
+        /// </summary>
+        private double CurrentPageScale;
+        private PageObjects.Object SelectedObject;
+        private BackgroundTypes BackgroundType;
+        private string BackgroundImageFileName;
+        private Bitmap BackgroundPreview;
+        // The pending objects, in panel pixels. A width of 0 means there is none.
+        private Rectangle NewTextRect, NewImageRect, NewLinkRect, NewFigureRect;
+        // Snapshots taken at MouseDown, which SetNewSize measures the drag from.
+        private Rectangle NewTextRectBeforeClick, NewImageRectBeforeClick, NewLinkRectBeforeClick, NewFigureRectBeforeClick;
+        private double NewTextSizeBeforeClick;
+        private string NewImageFileName;
+        private Bitmap NewImagePreview;
+        private Rectangle NewImageSourceRect;
+        private Point MouseClickPoint;
+        private ResizeControlPoints ResizeControlPoint;
+
+        /// <summary>
+        /// Opens FileName for editing, or starts a new one-page PDF when FileName is "".
+        /// </summary>
+        public EditorForm(string FileName)
+        {
+            InitializeComponent();
+            PdfDoc = new ExtendedPdfDocument(FileName);
+            CurrentPageIndex = -1;
+            Text = string.Format("Editor - {0}", PdfDoc.ShortFileName);
+            foreach (FontFamily family in new InstalledFontCollection().Families)
+                cbFont.Items.Add(family.Name);
+            cbFont.Text = "";
+            cbBackgroundPosition.SelectedIndex = 0;
+            // A web link is the first choice, so the page list starts hidden behind the address box.
+            cbPages.Visible = false;
+            DisplayPages();
+        }
+
+        /// <summary>
+        /// Fills the Pages tab's list with the page thumbnails of PdfDoc, and the page list of the
+        /// links. The link list is rebuilt only when the page count changes, so a chosen link page
+        /// stays chosen.
+        /// </summary>
+        private void DisplayPages()
+        {
+            FillPageList(lvEditPages, ilEditPages);
+            if (cbPages.Items.Count != PdfDoc.Thumbnails.Count)
+            {
+                cbPages.Items.Clear();
+                for (int i = 0; i < PdfDoc.Thumbnails.Count; i++)
+                    cbPages.Items.Add(string.Format("Page {0}", i + 1));
+            }
+        }
+
+        /// <summary>
+        /// Fills the thumbnail list of the left side. Clearing it drops the selection, so
+        /// CurrentPageIndex is -1 until a thumbnail is selected again.
+        /// </summary>
+        private void DisplayPagesPreview()
+        {
+            FillPageList(lvThumbnails, ilPagesThumbnails);
+        }
+
+        private void FillPageList(ListView List, ImageList Images)
+        {
+            List.Items.Clear();
+            Images.Images.Clear();
+            for (int i = 0; i < PdfDoc.Thumbnails.Count; i++)
+            {
+                Images.Images.Add(PdfDoc.Thumbnails[i]);
+                List.Items.Add(string.Format("Page {0}", i + 1), i);
+            }
+        }
+
+        /// <summary>
+        /// Sizes panelEditPage to the shape of the page image, as large as the left side of
+        /// scPageEdit allows with a 20 pixel margin, and centres it there.
+        /// </summary>
+        private void PreparePageToDisplay()
+        {
+            if (CurrentPageImage == null) return;
+            Size area = scPageEdit.Panel1.ClientSize;
+            double k = Math.Min((area.Width - 40) / (double)CurrentPageImage.Width, (area.Height - 40) / (double)CurrentPageImage.Height);
+            if (k <= 0) return;
+            panelEditPage.Size = new Size((int)Math.Round(CurrentPageImage.Width * k), (int)Math.Round(CurrentPageImage.Height * k));
+            panelEditPage.Location = new Point((area.Width - panelEditPage.Width) / 2, (area.Height - panelEditPage.Height) / 2);
+        }
+
+        /// <summary>
+        /// Draws the page, then each pending object where and as ApplyChanges will place it, each
+        /// with its frame. Lengths in page units become panel pixels divided by CurrentPageScale.
+        /// </summary>
+        private void DisplayPageInEditor(Graphics g)
+        {
+            if (CurrentPageImage == null) return;
+            Rectangle page = panelEditPage.ClientRectangle;
+            g.DrawImage(CurrentPageImage, page);
+
+            if (BackgroundType == BackgroundTypes.Color)
+            {
+                // Opacity 0..1 is an alpha of 0..255.
+                Color c = panelBkColor.StateCommon.Color1;
+                using (Brush brush = new SolidBrush(Color.FromArgb((int)Math.Round(255 * (double)nudBackgroundOpacity.Value), c.R, c.G, c.B)))
+                    g.FillRectangle(brush, page);
+            }
+            if (BackgroundType == BackgroundTypes.Image && BackgroundPreview != null)
+            {
+                int w = BackgroundPreview.Width, h = BackgroundPreview.Height;
+                List<Rectangle> tiles = new List<Rectangle>();
+                // Cover: the image takes the longer side of the page and is centred on the other.
+                if (cbBackgroundPosition.SelectedIndex == 0)
+                {
+                    if (page.Width > page.Height)
+                        tiles.Add(new Rectangle(0, (page.Height - page.Width * h / w) / 2, page.Width, page.Width * h / w));
+                    else
+                        tiles.Add(new Rectangle((page.Width - page.Height * w / h) / 2, 0, page.Height * w / h, page.Height));
+                }
+                // Stretch
+                if (cbBackgroundPosition.SelectedIndex == 1)
+                    tiles.Add(page);
+                // Repeat: each tile is as many page units as the image has pixels.
+                if (cbBackgroundPosition.SelectedIndex == 2)
+                {
+                    int tw = Math.Max(1, (int)Math.Round(w / CurrentPageScale)), th = Math.Max(1, (int)Math.Round(h / CurrentPageScale));
+                    for (int y = 0; y < page.Height; y += th)
+                        for (int x = 0; x < page.Width; x += tw)
+                            tiles.Add(new Rectangle(x, y, tw, th));
+                }
+                ImageAttributes attributes = new ImageAttributes();
+                attributes.SetColorMatrix(new ColorMatrix { Matrix33 = (float)nudBackgroundOpacity.Value });
+                foreach (Rectangle tile in tiles)
+                    g.DrawImage(BackgroundPreview, tile, 0, 0, w, h, GraphicsUnit.Pixel, attributes);
+            }
+            if (BackgroundType != BackgroundTypes.None)
+                DrawRect(g, ToPageRect(page), Color.Red);
+
+            if (NewTextRect.Width > 0)
+            {
+                // The alignment is the name of the ticked button, as btnAddTextApply_Click reads it.
+                string fmt = "";
+                foreach (KryptonButton btn in new[] { btnTextFormatTopLeft, btnTextFormatTopMiddle, btnTextFormatTopRight, btnTextFormatLeftMiddle, btnTextFormatCenterCenter,
+                    btnTextFormatRightMiddle, btnTextFormatBottomLeft, btnTextFormatBottomMiddle, btnTextFormatBottomRight })
+                    if (btn.StateCommon.Back.Image != null) fmt = btn.Name.Substring("btnTextFormat".Length);
+                StringFormat sf = new StringFormat(StringFormatFlags.NoWrap | StringFormatFlags.NoClip);
+                sf.Alignment = fmt.Contains("Left") ? StringAlignment.Near : fmt.Contains("Right") ? StringAlignment.Far : StringAlignment.Center;
+                sf.LineAlignment = fmt.StartsWith("Top") ? StringAlignment.Near : fmt.StartsWith("Bottom") ? StringAlignment.Far : StringAlignment.Center;
+
+                FontStyle style = FontStyle.Regular;
+                if (cbBoldText.Checked) style |= FontStyle.Bold;
+                if (cbItalicText.Checked) style |= FontStyle.Italic;
+                // The PDF gets size * scale * 1.2 points, which is size * 1.2 panel pixels.
+                Color c = panelFontColor.StateCommon.Color1;
+                using (Font font = new Font(cbFont.Text, (float)nudFontSize.Value * 1.2f, style, GraphicsUnit.Pixel))
+                using (Brush brush = new SolidBrush(Color.FromArgb(c.R, c.G, c.B)))
+                {
+                    // One line after another, each a line height lower, in a box of the full height.
+                    string[] lines = tbText.Text.Split('\n');
+                    float lineHeight = g.MeasureString("ABC", font).Height;
+                    for (int a = 0; a < lines.Length; a++)
+                        g.DrawString(lines[a].Replace("\r", ""), font, brush, new RectangleF(NewTextRect.X, NewTextRect.Y + lineHeight * a, NewTextRect.Width, NewTextRect.Height), sf);
+                }
+                DrawRect(g, ToPageRect(NewTextRect), Color.Red);
+            }
+
+            if (NewImagePreview != null)
+            {
+                g.DrawImage(NewImagePreview, NewImageRect);
+                DrawRect(g, ToPageRect(NewImageRect), Color.Red);
+            }
+
+            // A link has no look of its own on the page, only its frame.
+            if (NewLinkRect.Width > 0)
+                DrawRect(g, ToPageRect(NewLinkRect), Color.Blue);
+
+            if (NewFigureRect.Width > 0)
+            {
+                Color c = panelFigureColor.StateCommon.Color1;
+                Rectangle r = NewFigureRect;
+                // Lines are 2 page units thick and run through the middle of the frame.
+                float t = (float)(2 / CurrentPageScale);
+                using (Brush brush = new SolidBrush(Color.FromArgb((int)((double)nudDrawingOpacity.Value * 255), c.R, c.G, c.B)))
+                {
+                    if (rbFigureRectangle.Checked) g.FillRectangle(brush, r);
+                    if (rbFigureVertLine.Checked) g.FillRectangle(brush, r.X + r.Width / 2f, r.Y, t, r.Height);
+                    if (rbFigureHorizLine.Checked) g.FillRectangle(brush, r.X, r.Y + r.Height / 2f, r.Width, t);
+                }
+                DrawRect(g, ToPageRect(NewFigureRect), Color.Blue);
+            }
+        }
+
+        /// <summary>
+        /// Panel pixels to page units, as the Apply handlers convert them.
+        /// </summary>
+        private RectangleF ToPageRect(Rectangle Rect)
+        {
+            return new RectangleF((float)(Rect.X * CurrentPageScale), (float)(Rect.Y * CurrentPageScale), (float)(Rect.Width * CurrentPageScale), (float)(Rect.Height * CurrentPageScale));
+        }
+
+        /// <summary>
+        /// Writes the working copy, with every applied change, to FileName.
+        /// </summary>
+        private void SaveAs(string FileName)
+        {
+            PdfDoc.SaveAs(FileName);
+        }
+
         /// <summary>
         /// Draws the selection frame of an object. RectF is in page units, and dividing by
         /// CurrentPageScale turns it into panel pixels. For example, with a scale of 0.5 a
@@ -208,11 +431,11 @@ namespace PDF_editor
                                 {
                                     case "TopLeft": { btnTextFormatTopLeft_Click(btnTextFormatTopLeft, null); break; }
                                     case "TopMiddle": { btnTextFormatTopLeft_Click(btnTextFormatTopMiddle, null); break; }
-                                    case "TopRight": { btnTextFormatTopLeft_Click(btnTextFormatTopMiddle, null); break; }
+                                    case "TopRight": { btnTextFormatTopLeft_Click(btnTextFormatTopRight, null); break; }
                                     case "LeftMiddle": { btnTextFormatTopLeft_Click(btnTextFormatLeftMiddle, null); break; }
                                     case "CenterCenter": { btnTextFormatTopLeft_Click(btnTextFormatCenterCenter, null); break; }
                                     case "RightMiddle": { btnTextFormatTopLeft_Click(btnTextFormatRightMiddle, null); break; }
-                                    case "BottomLeft": { btnTextFormatTopLeft_Click(btnTextFormatTopLeft, null); break; }
+                                    case "BottomLeft": { btnTextFormatTopLeft_Click(btnTextFormatBottomLeft, null); break; }
                                     case "BottomMiddle": { btnTextFormatTopLeft_Click(btnTextFormatBottomMiddle, null); break; }
                                     case "BottomRight": { btnTextFormatTopLeft_Click(btnTextFormatBottomRight, null); break; }
                                 }

@@ -185,8 +185,8 @@ namespace PDF_editor
 
         #endregion
 
-        public string FileName;
-        public List<int> PageNbrs;
+        public string FileName = "";
+        public List<int> PageNbrs = new List<int>();
         private Panel panelTop;
         private Button btnOpen;
         private TextBox tbFileName;

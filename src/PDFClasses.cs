@@ -1,4 +1,5 @@
 using PdfSharp.Drawing;
+using PdfSharp.Fonts;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
 using System;
@@ -33,6 +34,16 @@ namespace PDF_editor
         /// copy.
         /// </summary>
         public string tmpFileName;
+
+        /// <summary>
+        /// PDFsharp finds no fonts on Linux by itself, so the resolver is set once, before any
+        /// document draws text.
+        /// </summary>
+        static ExtendedPdfDocument()
+        {
+            if (GlobalFontSettings.FontResolver == null)
+                GlobalFontSettings.FontResolver = new FontResolver();
+        }
 
         /// <summary>
         /// An empty PdfFileName starts a new one-page document. Any other value must name an
@@ -148,7 +159,7 @@ namespace PDF_editor
                 PdfPage pdfPage = Document.Pages[i];
                 XGraphics gfx = XGraphics.FromPdfPage(pdfPage);
 
-                if (pdfPage.Orientation == PageOrientation.Landscape)
+                if (pdfPage.Orientation == PdfSharp.PageOrientation.Landscape)
                 {
                     // Landscape pages get a rotation of Rotate - 180 about the centre, then a
                     // shift. The shift is half of (width - height) in both x and y, with opposite
@@ -347,10 +358,10 @@ namespace PDF_editor
                     {
                         PageObjects.Text text = (PageObjects.Text)Pages[i].Objects[j];
 
-                        XFontStyle xStyle = XFontStyle.Regular;
-                        if (text.Bold && !text.Italic) xStyle = XFontStyle.Bold;
-                        if (!text.Bold && text.Italic) xStyle = XFontStyle.Italic;
-                        if (text.Bold && text.Italic) xStyle = XFontStyle.BoldItalic;
+                        XFontStyleEx xStyle = XFontStyleEx.Regular;
+                        if (text.Bold && !text.Italic) xStyle = XFontStyleEx.Bold;
+                        if (!text.Bold && text.Italic) xStyle = XFontStyleEx.Italic;
+                        if (text.Bold && text.Italic) xStyle = XFontStyleEx.BoldItalic;
 
                         // Size is scaled by 1.2 before it reaches PDFsharp. For example, 10
                         // becomes 12.
@@ -456,7 +467,7 @@ namespace PDF_editor
                         if (lnk.WebLink)
                             Document.Pages[i].AddWebLink(pdfRect, lnk.Url);
                         else
-                            Document.Pages[i].AddDocumentLink(pdfRect, lnk.PageIndex);
+                            Document.Pages[i].AddDocumentLink(pdfRect, lnk.PageIndex + 1); // PDFsharp counts pages from 1
                     }
 
                     if (Pages[i].Objects[j].Type == PageObjects.Object.ObjectType.Drawings)
@@ -767,6 +778,44 @@ namespace PDF_editor
             if (Document != null)
                 Document.Dispose();
             Document = null;
+        }
+    }
+
+    /// <summary>
+    /// The objects the editor has placed on one page. ApplyChanges draws them onto the page of
+    /// the same index.
+    /// </summary>
+    public class ExtendedPdfPage
+    {
+        public List<PageObjects.Object> Objects = new List<PageObjects.Object>();
+    }
+
+    /// <summary>
+    /// Resolves a family and style to an installed font file through fontconfig's fc-match, which
+    /// answers with the nearest installed font when the family is missing. The file path is the
+    /// face name. Bold or italic that the file lacks is simulated.
+    /// </summary>
+    public class FontResolver : IFontResolver
+    {
+        public FontResolverInfo ResolveTypeface(string familyName, bool isBold, bool isItalic)
+        {
+            System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo("fc-match",
+                string.Format("-f \"%{{file}}\\n%{{style}}\" \"{0}{1}{2}\"", familyName.Replace("\"", ""), isBold ? ":bold" : "", isItalic ? ":italic" : ""));
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            string[] answer;
+            using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(psi))
+            {
+                answer = p.StandardOutput.ReadToEnd().Split('\n');
+                p.WaitForExit();
+            }
+            string style = answer.Length > 1 ? answer[1] : "";
+            return new FontResolverInfo(answer[0], isBold && !style.Contains("Bold"), isItalic && !style.Contains("Italic") && !style.Contains("Oblique"));
+        }
+
+        public byte[] GetFont(string faceName)
+        {
+            return File.ReadAllBytes(faceName);
         }
     }
 

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 using PDF_editor;
+using PDF_editor.VideoProject;
 
 namespace PDF_editor
 {

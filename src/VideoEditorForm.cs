@@ -481,14 +481,14 @@ namespace PDF_editor
 
                             // BuildFrame returns a new output-sized bitmap, so the rendered page
                             // can be disposed straight away.
-                            TargetFrame = BuildFrame(ref pageImage, ResolutionSize);
+                            TargetFrame = BuildFrame(ref pageImage, ResolutionSize, F.Scale);
                             Thumb.Dispose();
                             pageImage.Dispose();
                         };
                     }
                     else
                     {
-                        TargetFrame = BuildFrame(ref F.Image, ResolutionSize);
+                        TargetFrame = BuildFrame(ref F.Image, ResolutionSize, F.Scale);
                     }
 
 
@@ -690,14 +690,14 @@ namespace PDF_editor
                                 Thumb.Save(MS, ImageFormat.Jpeg);
                                 Bitmap pageImage = (Bitmap)Thumb;
 
-                                TargetFrame = BuildFrame(ref pageImage, ResolutionSize);
+                                TargetFrame = BuildFrame(ref pageImage, ResolutionSize, F.Scale);
                                 Thumb.Dispose();
                                 pageImage.Dispose();
                             };
                         }
                         else
                         {
-                            TargetFrame = BuildFrame(ref F.Image, ResolutionSize);
+                            TargetFrame = BuildFrame(ref F.Image, ResolutionSize, F.Scale);
                         }
 
 
@@ -804,10 +804,10 @@ namespace PDF_editor
 
         /// <summary>
         /// Letterboxes a page image onto a black canvas of the output size. The longer side is
-        /// fitted first, then both sides are scaled by 2^Scale and the result is centred. Scale is
-        /// read from the frame currently selected in the timeline.
+        /// fitted first, then both sides are scaled by 2^Scale, the frame's own image scale, and the
+        /// result is centred.
         /// </summary>
-        private Bitmap BuildFrame(ref Bitmap PageImage, Size ScreenSize)
+        private Bitmap BuildFrame(ref Bitmap PageImage, Size ScreenSize, int Scale)
         {
             Bitmap Result = new Bitmap(ScreenSize.Width, ScreenSize.Height);
             using (Graphics G = Graphics.FromImage(Result))
@@ -836,8 +836,8 @@ namespace PDF_editor
                 // Scale is an exponent of two. 0 keeps the fitted size, 1 doubles it, and -1
                 // halves it. The trackbar minimum is -10, which is about 1/1024. Enlarged images
                 // overflow the canvas and are cropped, because the offsets go negative.
-                newWidth = (int)Math.Round(newWidth * Math.Pow(2, Scenario.Frames[FramesTimeLine.SelectedFrame].Scale));
-                newHeight = (int)Math.Round(newHeight * Math.Pow(2, Scenario.Frames[FramesTimeLine.SelectedFrame].Scale));
+                newWidth = (int)Math.Round(newWidth * Math.Pow(2, Scale));
+                newHeight = (int)Math.Round(newHeight * Math.Pow(2, Scale));
 
                 G.DrawImage(PageImage, new Rectangle((ScreenSize.Width - newWidth) / 2, (ScreenSize.Height - newHeight) / 2, newWidth, newHeight),
                             new Rectangle(0, 0, PageImage.Width, PageImage.Height), GraphicsUnit.Pixel);
@@ -897,6 +897,7 @@ namespace PDF_editor
                 Scenario.Frames.Insert(FramesTimeLine.SelectedFrame + 1, new Frame()
                 {
                     Image = BMP,
+                    ImageBytes = Frame.imageToByteArray(BMP),
                     Rotation = 0,
                     Scale = 0,
                     Duration = Scenario.DefaultDisplayTime
@@ -908,7 +909,7 @@ namespace PDF_editor
 
         private void btnAddFrameFromPDF_Click(object sender, EventArgs e)
         {
-            ImportFramesFromPDF IFF = new ImportFramesFromPDF();
+            ImportPagesForm IFF = new ImportPagesForm();
             IFF.ShowDialog();
             if (IFF.FileName != "" && IFF.PageNbrs.Count > 0)
             {
@@ -922,6 +923,7 @@ namespace PDF_editor
                         Frame F = new Frame()
                         {
                             Image = Pages[i],
+                            ImageBytes = Frame.imageToByteArray(Pages[i]),
                             Rotation = 0,
                             Scale = 0,
                             Duration = Scenario.DefaultDisplayTime
@@ -986,7 +988,15 @@ namespace PDF_editor
 
         private void btnDeleteAudioFrame_Click(object sender, EventArgs e)
         {
+            if (AudioTimeLine.SelectedFrame >= 0 && MessageBox.Show("Do you really want to delete selected audio frame?", "Delete audio frame", MessageBoxButtons.YesNo) == DialogResult.Yes)
+            {
+                Scenario.AudioFrames.RemoveAt(AudioTimeLine.SelectedFrame);
 
+                if (AudioTimeLine.SelectedFrame >= Scenario.AudioFrames.Count - 1)
+                    AudioTimeLine.SelectedFrame = Scenario.AudioFrames.Count - 1;
+
+                AudioTimeLine.Invalidate();
+            }
         }
 
         private void createNewFromPDFToolStripMenuItem_Click(object sender, EventArgs e)

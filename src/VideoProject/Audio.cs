@@ -43,11 +43,11 @@ namespace PDF_editor.VideoProject
 
         /// <summary>
         /// Fills Data with interleaved 32-bit float samples, one per four bytes of AudioData.
-        /// SampleRate is taken from the MP3 itself.
+        /// SampleRate is taken from the MP3 or WAV file itself.
         /// </summary>
         public void LoadSamples()
         {
-            Mp3FileReader Reader = new Mp3FileReader(AudioFileName);
+            AudioFileReader Reader = new AudioFileReader(AudioFileName);
             WaveChannel32 Stream = new WaveChannel32(Reader);
             SampleRate = Reader.WaveFormat.SampleRate;
             int BytesSize = Convert.ToInt32(Stream.Length);

@@ -20,7 +20,7 @@ namespace PDF_editor.VideoProject
         /// </summary>
         public List<string> Effects;
         public bool FromSourcePDFFile;
-        public int PageNbr;
+        public int PageNbr = -1;
 
         public Frame()
         {
