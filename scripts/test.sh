@@ -3,15 +3,20 @@
 set -u
 cd "$(dirname "$0")/.."
 bash scripts/install.sh || exit 1
-dotnet build tests/PDF_editor.Tests/PDF_editor.Tests.csproj -nologo -v q || exit 1
-runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+dotnet build tests/PDF_editor.Tests/PDF_editor.Tests.csproj -nologo -v q -clp:ErrorsOnly || exit 1
 out=tests/PDF_editor.Tests/bin/Debug
-results=$(mktemp --suffix .xml)
-run=(mono "$runner" "$out/PDF_editor.Tests.dll" -noshadow -parallel none -xml "$results")
+# The runner goes beside the tests, so that Application.StartupPath is that folder, as it is the
+# exe's folder for the program: tmp/demo.png and ffmpeg/ffmpeg.exe are looked for there.
+cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* "$out"/
+mkdir -p "$out/ffmpeg" && ln -sf "$(command -v ffmpeg)" "$out/ffmpeg/ffmpeg.exe"
+# Settings, registration data and working copies go to a fresh ApplicationData folder.
+export XDG_CONFIG_HOME=$(mktemp -d)
+results=$XDG_CONFIG_HOME/results.xml
+run=(mono "$out/xunit.console.exe" "$out/PDF_editor.Tests.dll" -noshadow -parallel none -xml "$results")
 [ -n "${DISPLAY:-}" ] || run=(xvfb-run -a -s "-screen 0 1600x1000x24" "${run[@]}")
 MONO_IOMAP=all "${run[@]}"
 passed=$(grep -o 'result="Pass"' "$results" | wc -l)
 failed=$(grep -o 'result="Fail"' "$results" | wc -l)
-rm -f "$results"
+rm -rf "$XDG_CONFIG_HOME"
 echo "$passed passed, $failed failed"
 [ "$failed" -eq 0 ] && [ "$passed" -gt 0 ]

@@ -45,7 +45,7 @@ namespace PDF_editor
                                     btnAddBackgroundApply.Visible = false;
                                     btnAddBackgroundCancel.Visible = false;
                                     BackgroundType = BackgroundTypes.None;
-                                    BackgroundPreview.Dispose();
+                                    BackgroundPreview?.Dispose(); // null for a colour background
                                     break;
                                 case PageObjects.Object.ObjectType.Text:
                                     btnAddTextApply.Visible = false;

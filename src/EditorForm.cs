@@ -980,8 +980,10 @@ namespace PDF_editor
             }
             CropPageForm cropForm = new CropPageForm(iTextPdfHelper.GetEditedPageImage(PdfDoc.tmpFileName, lvEditPages.SelectedItems[0].Index));
             cropForm.ShowDialog();
-            // CropRectangle is applied as the dialog leaves it, and no dialog result is checked.
-            PdfDoc.CropPage(lvEditPages.SelectedItems[0].Index, cropForm.CropRectangle);
+            // Cancel, or Crop with no area drawn, leaves an empty CropRectangle, which would make the
+            // page empty, so only an area is applied.
+            if (cropForm.CropRectangle.Width > 0 && cropForm.CropRectangle.Height > 0)
+                PdfDoc.CropPage(lvEditPages.SelectedItems[0].Index, cropForm.CropRectangle);
             DisplayPages();
             DisplayPagesPreview();
         }

@@ -80,10 +80,9 @@ namespace PDF_editor
                 for (int i = 0; i < Thumbnails.Count; i++)
                     Pages.Add(new ExtendedPdfPage());
 
-                // Import mode is read-only in PDFsharp. It can supply pages to other documents but
-                // cannot be drawn on, so ApplyChanges reopens the file in Modify mode before
-                // drawing.
-                Document = PdfReader.Open(tmpFileName, PdfDocumentOpenMode.Import);
+                // PDFsharp 6 saves only a document opened in Modify mode, and the page edits below
+                // save Document.
+                Document = PdfReader.Open(tmpFileName, PdfDocumentOpenMode.Modify);
             }
             else
             {
@@ -116,8 +115,7 @@ namespace PDF_editor
             int OriginalPageCount = Document.PageCount;
             if (FileName != "")
             {
-                // The Import-mode instance has to be released before the same file is opened again
-                // in Modify mode.
+                // The open instance is released before the same file is opened again.
                 Document.Close();
                 Document.Dispose();
                 Document = PdfReader.Open(tmpFileName, PdfDocumentOpenMode.Modify);
@@ -563,8 +561,8 @@ namespace PDF_editor
 
 
         /// <summary>
-        /// Saves pending PDFsharp page edits to the working copy and reloads it in Import mode with
-        /// new thumbnails.
+        /// Saves pending PDFsharp page edits to the working copy and reloads it with new
+        /// thumbnails.
         /// </summary>
         public void SaveAndUpdate()
         {
@@ -626,13 +624,13 @@ namespace PDF_editor
         }
 
         /// <summary>
-        /// Every editing method calls this last so the document is always back in Import mode and
-        /// the thumbnails match the file. Expects tmpFileName to hold a valid PDF.
+        /// Every editing method calls this last so the document is reopened from the file and the
+        /// thumbnails match it. Expects tmpFileName to hold a valid PDF.
         /// </summary>
         public void Update()
         {
             Document.Dispose();
-            Document = PdfReader.Open(tmpFileName, PdfDocumentOpenMode.Import);
+            Document = PdfReader.Open(tmpFileName, PdfDocumentOpenMode.Modify);
 
             Thumbnails = iTextPdfHelper.GetThumbnails(tmpFileName);
         }
@@ -656,15 +654,16 @@ namespace PDF_editor
         }
 
         /// <summary>
-        /// The PDF is written to FileName when Close is called. Pages come from the Import-mode
-        /// document, so PDFsharp copies them in. PageNbrs are zero-based.
+        /// The PDF is written to FileName when Close is called. Pages come from the working copy
+        /// opened in Import mode, the only mode PDFsharp copies pages from. PageNbrs are zero-based.
         /// </summary>
         public void ExtractPages(string FileName, List<int> PageNbrs)
         {
             PdfDocument PartialDocument = new PdfDocument(FileName);
+            PdfDocument Source = PdfReader.Open(tmpFileName, PdfDocumentOpenMode.Import);
             foreach (int PageNbr in PageNbrs)
             {
-                PartialDocument.Pages.Add(this.Document.Pages[PageNbr]);
+                PartialDocument.Pages.Add(Source.Pages[PageNbr]);
             }
 
             try
@@ -747,10 +746,12 @@ namespace PDF_editor
 
         public void CropPage(int PageNbr, Rectangle CropRectangle)
         {
-            // MediaBox and CropBox both take the rectangle exactly as given, in PDF units from the
-            // bottom-left origin.
-            this.Document.Pages[PageNbr].MediaBox = new PdfRectangle(new XPoint(CropRectangle.X, CropRectangle.Y), new XSize(CropRectangle.Width, CropRectangle.Height));
-            this.Document.Pages[PageNbr].CropBox = new PdfRectangle(new XPoint(CropRectangle.X, CropRectangle.Y), new XSize(CropRectangle.Width, CropRectangle.Height));
+            // CropRectangle is in points from the top-left corner of the page as shown, and PDF boxes
+            // count from the bottom-left, so it is placed within the current MediaBox with Y flipped.
+            PdfRectangle box = this.Document.Pages[PageNbr].MediaBox;
+            XPoint origin = new XPoint(box.X1 + CropRectangle.X, box.Y2 - CropRectangle.Y - CropRectangle.Height);
+            this.Document.Pages[PageNbr].MediaBox = new PdfRectangle(origin, new XSize(CropRectangle.Width, CropRectangle.Height));
+            this.Document.Pages[PageNbr].CropBox = new PdfRectangle(origin, new XSize(CropRectangle.Width, CropRectangle.Height));
             Document.Save(tmpFileName);
             this.Update();
         }
