@@ -212,7 +212,8 @@ namespace PDF_editor
                 this.ilPagesThumbnails.Images.Clear();
                 for (int i = 0; i < doc.Thumbnails.Count; i++)
                 {
-                    this.ilPagesThumbnails.Images.Add(doc.Thumbnails[i]);
+                    // A copy, since doc.Dispose below frees the thumbnails that the list draws from.
+                    this.ilPagesThumbnails.Images.Add(new System.Drawing.Bitmap(doc.Thumbnails[i]));
                 }
                 lvPages.Items.Clear();
                 for (int i = 1; i <= doc.Thumbnails.Count; i++)

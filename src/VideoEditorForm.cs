@@ -397,9 +397,9 @@ namespace PDF_editor
             int fps = Scenario.GetFPS();
             VideoCodec VC = Scenario.GetVideoCodec();
 
-            string VideoFileName = string.Format("{0}\\PDFEDITOR\\{1}_.mp4", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), DateTime.Now.ToFileTimeUtc());
-            string VideoFileName2 = string.Format("{0}\\PDFEDITOR\\{1}.mp4", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), DateTime.Now.ToFileTimeUtc());
-            string DemoImageFileName = string.Format("{0}\\tmp\\demo.png", Application.StartupPath);
+            string VideoFileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PDFEDITOR", DateTime.Now.ToFileTimeUtc() + "_.mp4");
+            string VideoFileName2 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PDFEDITOR", DateTime.Now.ToFileTimeUtc() + ".mp4");
+            string DemoImageFileName = Path.Combine(Application.StartupPath, "tmp", "demo.png");
 
             pbVideo.Value = 0;
             pbVideo.Visible = true;
@@ -625,7 +625,7 @@ namespace PDF_editor
                 // stays free for the FFmpeg mux or the rename below. The Replace works only on the
                 // lowercase ".mp4" extension that the dialog filter supplies.
                 string VideoFileName = D.FileName.Replace(".mp4", "_.mp4");
-                string DemoImageFileName = string.Format("{0}\\tmp\\demo.png", Application.StartupPath);
+                string DemoImageFileName = Path.Combine(Application.StartupPath, "tmp", "demo.png");
 
                 pbVideo.Value = 0;
                 pbVideo.Visible = true;
@@ -897,7 +897,6 @@ namespace PDF_editor
                 Scenario.Frames.Insert(FramesTimeLine.SelectedFrame + 1, new Frame()
                 {
                     Image = BMP,
-                    ImageBytes = Frame.imageToByteArray(BMP),
                     Rotation = 0,
                     Scale = 0,
                     Duration = Scenario.DefaultDisplayTime
@@ -923,7 +922,6 @@ namespace PDF_editor
                         Frame F = new Frame()
                         {
                             Image = Pages[i],
-                            ImageBytes = Frame.imageToByteArray(Pages[i]),
                             Rotation = 0,
                             Scale = 0,
                             Duration = Scenario.DefaultDisplayTime
@@ -1086,12 +1084,15 @@ namespace PDF_editor
             SFD.Filter = "Video Projects|*.vps";
             if (SFD.ShowDialog() == DialogResult.OK)
             {
-                // Images are cleared so that only ImageBytes is serialised. The Image of each
-                // frame stays null until it is rebuilt from the bytes.
+                // Images are cleared so that only ImageBytes, taken from each frame's image, is
+                // serialised. The images are then rebuilt from the bytes, as Open Project does.
                 for (int i = 0; i < Scenario.Frames.Count; i++) {
+                    Scenario.Frames[i].ImageBytes = Frame.imageToByteArray(Scenario.Frames[i].Image);
                     Scenario.Frames[i].Image = null;
                 }
                 Scenario.Save(SFD.FileName);
+                for (int i = 0; i < Scenario.Frames.Count; i++)
+                    Scenario.Frames[i].Image = (Bitmap)Frame.byteArrayToImage(Scenario.Frames[i].ImageBytes);
             }
         }
 
