@@ -232,6 +232,7 @@ namespace PDF_editor
                                             }
                                             gfx.Dispose();
                                         }
+                                        gfx = XGraphics.FromPdfPage(pdfPage); // the loop leaves gfx disposed; later objects of page i need one
                                     }
                                     else
                                     {
@@ -335,6 +336,7 @@ namespace PDF_editor
                                         gfx.DrawRectangle(brush, rect);
                                         gfx.Dispose();
                                     }
+                                    gfx = XGraphics.FromPdfPage(pdfPage); // the loop leaves gfx disposed; later objects of page i need one
                                 }
                                 else
                                 {
@@ -420,6 +422,7 @@ namespace PDF_editor
                                 }
                                 gfx.Dispose();
                             }
+                            gfx = XGraphics.FromPdfPage(pdfPage); // the loop leaves gfx disposed; later objects of page i need one
                         }
                         else
                         {
@@ -445,6 +448,7 @@ namespace PDF_editor
                                 gfx.DrawImage(xImg, img.Rectangle.Left, img.Rectangle.Top, img.Rectangle.Width, img.Rectangle.Height);
                                 gfx.Dispose();
                             }
+                            gfx = XGraphics.FromPdfPage(pdfPage); // the loop leaves gfx disposed; later objects of page i need one
                         }
                         else
                         {

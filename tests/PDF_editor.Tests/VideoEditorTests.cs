@@ -1,9 +1,12 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using PDF_editor.VideoProject;
+using PdfSharp.Drawing;
+using PdfSharp.Pdf;
 using Xunit;
 
 namespace PDF_editor.Tests
@@ -18,11 +21,64 @@ namespace PDF_editor.Tests
             return Form;
         }
 
+        static Scenario ScenarioOf(VideoEditorForm Form)
+        {
+            return Ui.Get<Scenario>(Form, "Scenario");
+        }
+
+        static void ClickBlock(Timeline Line, int X)
+        {
+            Ui.Call(Line, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, X, 40, 0));
+        }
+
+        /// <summary>
+        /// A PDF of Count pages, page i with a black bar i * 100 points from the top.
+        /// </summary>
+        static string MakePdf(int Count)
+        {
+            string FileName = Path.Combine(Ui.TempFolder(), "pages.pdf");
+            PdfDocument Doc = new PdfDocument();
+            for (int i = 0; i < Count; i++)
+            {
+                using (XGraphics G = XGraphics.FromPdfPage(Doc.AddPage()))
+                    G.DrawRectangle(XBrushes.Black, 0, i * 100, 600, 50);
+            }
+            Doc.Save(FileName);
+            return FileName;
+        }
+
+        static string Run(string Tool, string Arguments)
+        {
+            ProcessStartInfo Info = new ProcessStartInfo(Tool, Arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            using (Process P = Process.Start(Info))
+            {
+                P.StandardError.ReadToEndAsync();
+                string Out = P.StandardOutput.ReadToEnd();
+                P.WaitForExit();
+                return Out.Trim();
+            }
+        }
+
+        static string MakeMp3(int Seconds)
+        {
+            string FileName = Path.Combine(Ui.TempFolder(), "tone.mp3");
+            Run("ffmpeg", string.Format("-f lavfi -i sine=frequency=440:duration={0} -ac 2 -ar 44100 -y \"{1}\"", Seconds, FileName));
+            return FileName;
+        }
+
+        /// <summary>
+        /// Frames, size and audio streams of a video, as ffprobe counts them.
+        /// </summary>
+        static string Probe(string FileName)
+        {
+            return Run("ffprobe", "-v error -count_frames -show_entries stream=codec_type,width,height,nb_read_frames -of csv=p=0 \"" + FileName + "\"").Replace("\n", ";");
+        }
+
         [Fact]
         public void StartMakesAFrameOfEachPageInTheFreeVersion()
         {
             VideoEditorForm Form = Open();
-            Scenario S = Ui.Get<Scenario>(Form, "Scenario");
+            Scenario S = ScenarioOf(Form);
 
             Assert.Equal("PDF TO VIDEO [FREE VERSION]", Form.Text);
             Assert.Equal(3, S.Frames.Count);
@@ -33,26 +89,302 @@ namespace PDF_editor.Tests
             Assert.True(P1.B > 150 && P1.R < 100, P1.ToString());
             Assert.True(P2.R > 150 && P2.B < 100, P2.ToString());
         }
+
+        [Fact]
+        public void ImportPdfStartsANewScenarioFromItsPages()
+        {
+            VideoEditorForm Form = Open();
+            Ui.Click(Form, "createNewFromPDFToolStripMenuItem_Click", MakePdf(2));
+
+            Scenario S = ScenarioOf(Form);
+            Assert.Equal(2, S.Frames.Count);
+            Assert.Same(S, Ui.Get<Scenario>(Ui.Get<FramesTimeline>(Form, "FramesTimeLine"), "Scenario"));
+        }
+
+        [Fact]
+        public void SettingsAreSavedAndReadAtTheNextStart()
+        {
+            VideoEditorForm Form = Open();
+            try
+            {
+                Ui.Answer(() => Ui.Get<ComboBox>(Form, "cbResolution").SelectedIndex = 0, "OK");
+                Ui.Get<ComboBox>(Form, "cbFramerate").SelectedIndex = 4;
+                Ui.Get<ComboBox>(Form, "cbAudioBitrate").SelectedIndex = 6;
+                Ui.Get<ComboBox>(Form, "cbCodec").SelectedIndex = 0;
+                Ui.Get<TextBox>(Form, "tbDefaultFrameDisplayTime").Text = "3000";
+                Ui.Get<ComboBox>(Form, "cbDefaultCrossFrameEffect").SelectedIndex = 6;
+
+                VideoEditorForm Next = Open();
+                Scenario S = ScenarioOf(Next);
+                Assert.Equal(new Size(640, 480), S.GetResolution());
+                Assert.Equal(30, S.GetFPS());
+                Assert.Equal(6, S.AudioBitrate);
+                Assert.Equal(Accord.Video.FFMPEG.VideoCodec.MPEG4, S.GetVideoCodec());
+                Assert.Equal("Zoom In", S.DefaultCrossFrameEffect);
+                Assert.Equal("3000", Ui.Get<TextBox>(Next, "tbDefaultFrameDisplayTime").Text);
+                Assert.All(S.Frames, F => Assert.Equal(3000, F.Duration));
+                Assert.Equal(480, S.Frames[0].Image.Height);
+            }
+            finally
+            {
+                File.Delete(Program.SettingsFileName);
+            }
+        }
     
 
         [Fact]
-        public void FrameEditsAddRotateScaleAndDeleteFrames()
+        public void TimelinesSelectZoomAndScrollTogether()
         {
             VideoEditorForm Form = Open();
-            Scenario S = Ui.Get<Scenario>(Form, "Scenario");
-            string Png = Path.Combine(Ui.TempFolder(), "frame.png");
-            new Bitmap(64, 32).Save(Png);
+            Scenario S = ScenarioOf(Form);
+            S.Frames[1].Duration = 2000;
+            S.Frames[1].Effects.Add("Iris In");
+            FramesTimeline Frames = Ui.Get<FramesTimeline>(Form, "FramesTimeLine");
+            AudioTimeline Audio = Ui.Get<AudioTimeline>(Form, "AudioTimeLine");
 
-            Ui.Click(Form, "btnAddImage_Click", Png);
-            Assert.Equal(4, S.Frames.Count);
-            Assert.Equal(new Size(64, 32), S.Frames[1].Image.Size);
+            // 30 pixels a second: frame 1 takes 0-150, frame 2 150-210.
+            ClickBlock(Frames, 200);
+            Assert.Equal(1, Frames.SelectedFrame);
+            Assert.Equal("2000", Ui.Get<TextBox>(Form, "tbFrameDuration").Text);
+            Assert.Equal(new[] { "Iris In" }, Ui.Get<ListBox>(Form, "lbEffects").Items.Cast<string>());
 
+            Ui.Click(Form, "btnZoomIn_Click");
+            Assert.Equal(2, Frames.Scale);
+            Assert.Equal(2, Audio.Scale);
+            // At twice the scale, x 200 lies in frame 1.
+            ClickBlock(Frames, 200);
+            Assert.Equal(0, Frames.SelectedFrame);
+            Ui.Click(Form, "btnZoomOut_Click");
+            Ui.Click(Form, "btnZoomOut_Click");
+            Assert.Equal(0.5, Audio.Scale);
+
+            Ui.Get<ScrollBar>(Form, "sbTimeOffset").Value = 4;
+            Ui.Call(Form, "kryptonScrollBar1_Scroll", null, new ScrollEventArgs(ScrollEventType.ThumbPosition, 4));
+            Assert.Equal(4, Frames.TimeOffset);
+            Assert.Equal(4, Audio.TimeOffset);
+        }
+
+        [Fact]
+        public void FrameEditsChangeAddAndDeleteFrames()
+        {
+            VideoEditorForm Form = Open();
+            Scenario S = ScenarioOf(Form);
+            FramesTimeline Frames = Ui.Get<FramesTimeline>(Form, "FramesTimeLine");
+
+            Ui.Get<TrackBar>(Form, "tbImageScale").Value = -2;
+            Ui.Get<TextBox>(Form, "tbFrameDuration").Text = "1500";
+            Assert.Equal(-2, S.Frames[0].Scale);
+            Assert.Equal(1500, S.Frames[0].Duration);
             Ui.Click(Form, "btnRotateLeft_Click");
             Assert.Equal(new Size(720, 556), S.Frames[0].Image.Size);
+            Ui.Click(Form, "btnRotateRight_Click");
+            Assert.Equal(new Size(556, 720), S.Frames[0].Image.Size);
 
-            var Messages = Ui.Click(Form, "btnDefeleFrame_Click", "Yes");
-            Assert.Single(Messages);
-            Assert.Equal(3, S.Frames.Count);
+            string Png = Path.Combine(Ui.TempFolder(), "frame.png");
+            new Bitmap(64, 32).Save(Png);
+            Ui.Click(Form, "btnAddImage_Click", Png);
+            Assert.Equal(new Size(64, 32), S.Frames[1].Image.Size);
+            Assert.True(S.Frames[1].PageNbr < 0);
+
+            // Pages 1 and 3 of another PDF go after the selected frame, in their order.
+            ClickBlock(Frames, 20);
+            string Pdf = MakePdf(3);
+            Ui.Click(Form, "btnAddFrameFromPDF_Click", (Action<Form>)(Import =>
+            {
+                Ui.Click(Import, "btnOpen_Click", Pdf);
+                ListView Pages = Ui.Get<ListView>(Import, "lvPages");
+                Pages.Items[0].Selected = true;
+                Pages.Items[2].Selected = true;
+                Ui.Click(Import, "btnInsert_Click");
+            }));
+            Assert.Equal(6, S.Frames.Count);
+            // The bar of page 1 is at the top, that of page 3 200 points lower.
+            Assert.True(S.Frames[1].Image.GetPixel(20, 20).R < 50 && S.Frames[2].Image.GetPixel(20, 20).R > 200);
+            Assert.True(S.Frames[2].Image.GetPixel(20, 2 * 200 + 40).R < 50);
+
+            // Closed with its window's close button, the page picker adds nothing.
+            Ui.Click(Form, "btnAddFrameFromPDF_Click", (Action<Form>)(Import => Import.Close()));
+            Assert.Equal(6, S.Frames.Count);
+
+            Assert.Single(Ui.Click(Form, "btnDefeleFrame_Click", "Yes"));
+            Assert.Equal(5, S.Frames.Count);
+            Ui.Click(Form, "btnDefeleFrame_Click", "No");
+            Assert.Equal(5, S.Frames.Count);
+        }
+
+        [Fact]
+        public void EffectsAreAppliedDrawnAddedAndRemoved()
+        {
+            VideoEditorForm Form = Open();
+            Scenario S = ScenarioOf(Form);
+            ComboBox Default = Ui.Get<ComboBox>(Form, "cbDefaultCrossFrameEffect");
+            ListBox All = Ui.Get<ListBox>(Form, "lbAllEffects"), Chosen = Ui.Get<ListBox>(Form, "lbEffects");
+
+            Default.Text = "Wave Out";
+            Ui.Click(Form, "btnApplyEffect_Click");
+            Assert.All(S.Frames, F => Assert.Equal(new[] { "Wave Out" }, F.Effects));
+
+            // Random gives each frame an in effect and its out effect.
+            Ui.Click(Form, "btnRandomEffects_Click");
+            Assert.All(S.Frames, F => Assert.Equal(F.Effects[0].Replace(" In", " Out"), F.Effects[1]));
+
+            Ui.Click(Form, "btnRemove_Click");
+            Assert.All(S.Frames, F => Assert.Empty(F.Effects));
+            Assert.Empty(Chosen.Items);
+
+            All.SelectedItem = "Iris Out";
+            Ui.Call(Form, "lbAllEffects_MouseDoubleClick", null, null);
+            All.SelectedItem = "Zoom In";
+            Ui.Call(Form, "lbAllEffects_MouseDoubleClick", null, null);
+            Assert.Equal(new[] { "Iris Out", "Zoom In" }, S.Frames[0].Effects);
+            Assert.Equal(2, Chosen.Items.Count);
+
+            Chosen.SelectedIndex = 0;
+            Ui.Click(Form, "btnRemoveEffect_Click");
+            Assert.Equal(new[] { "Zoom In" }, S.Frames[0].Effects);
+            Assert.Equal(new[] { "Zoom In" }, Chosen.Items.Cast<string>());
+        }
+
+        [Fact]
+        public void AudioFramesAreAddedShownAndDeleted()
+        {
+            VideoEditorForm Form = Open();
+            Scenario S = ScenarioOf(Form);
+            string Mp3 = MakeMp3(3);
+
+            Ui.Click(Form, "btnAddAudioFrame_Click", Mp3);
+            AudioFrame A = S.AudioFrames.Single();
+            Assert.Equal(3, A.Duration);
+            Assert.Equal(3, A.EndAt);
+            Assert.Equal("0:03", Ui.Get<TextBox>(Form, "tbTotalDurationOfAudio").Text);
+            // Its waveform: a full-scale sine of 44100 stereo samples a second.
+            Assert.InRange(A.Data.Length, 2 * 44100 * 3, 2 * 44100 * 3.1);
+            Assert.InRange(A.Data.Max(), 0.05f, 1f);
+
+            AudioTimeline Audio = Ui.Get<AudioTimeline>(Form, "AudioTimeLine");
+            Ui.Get<TextBox>(Form, "tbTotalDurationOfAudio").Text = "";
+            ClickBlock(Audio, 30);
+            Assert.Equal(0, Audio.SelectedFrame);
+            Assert.Equal("0:03", Ui.Get<TextBox>(Form, "tbTotalDurationOfAudio").Text);
+
+            Ui.Click(Form, "btnDeleteAudioFrame_Click", "Yes");
+            Assert.Empty(S.AudioFrames);
+        }
+
+        [Fact]
+        public void LogoAndProVersionAskForRegistrationWhichTheLicenceCheckRefuses()
+        {
+            VideoEditorForm Form = Open();
+            Ui.Get<CheckBox>(Form, "cbWatermark").Checked = true;
+            RegistrationForm Reg = Application.OpenForms.OfType<RegistrationForm>().Last();
+            Reg.Close();
+            Assert.False(ScenarioOf(Form).Watermark);
+
+            Ui.Click(Form, "button1_Click");
+            Reg = Application.OpenForms.OfType<RegistrationForm>().Last();
+            Ui.Get<TextBox>(Reg, "tbEmail").Text = "user@example.org";
+            Ui.Get<TextBox>(Reg, "tbCode").Text = "1234-5678";
+            Assert.Equal(new[] { "The registration data are not valid!" }, Ui.Click(Reg, "btnRegister_Click", "OK"));
+            Reg.Close();
+            Assert.False(File.Exists(Program.RegDataFileName));
+            Assert.Equal("PDF TO VIDEO [FREE VERSION]", Open().Text);
+        }
+
+        [Fact]
+        public void BuildWritesEveryFrameWithTheAudio()
+        {
+            VideoEditorForm Form = Open();
+            Scenario S = ScenarioOf(Form);
+            S.Frames.ForEach(F => F.Duration = 2000);
+            Ui.Click(Form, "btnAddAudioFrame_Click", MakeMp3(6));
+            string Video = Path.Combine(Ui.TempFolder(), "video.mp4");
+
+            Assert.Equal(new[] { "Video Completed!" }, Ui.Click(Form, "btnBuild_Click", Video, "OK"));
+            // 3 pages of 2 s at 25 frames a second, and the sound.
+            Assert.StartsWith("video,1280,720,150;audio,", Probe(Video));
+        }
+
+        [Fact]
+        public void PreviewWritesAtMostSixFrames()
+        {
+            VideoEditorForm Form = Open();
+            Scenario S = ScenarioOf(Form);
+            for (int i = 0; i < 5; i++)
+                S.Frames.Add(new Frame() { Image = new Bitmap(40, 30) });
+            S.Frames.ForEach(F => F.Duration = 400);
+            string Folder = Path.Combine(Env.AppData, "PDFEDITOR");
+            DateTime Start = DateTime.Now;
+
+            // Mono hands no document to a launcher (see the README), so opening the preview in the
+            // player throws here; the preview is written before.
+            try { Ui.Click(Form, "btnPreview_Click"); }
+            catch (System.ComponentModel.Win32Exception) { }
+
+            string Video = Directory.GetFiles(Folder, "*.mp4").Single(f => File.GetLastWriteTime(f) >= Start.AddSeconds(-1));
+            // 6 of the 8 frames, of 10 video frames each.
+            Assert.Equal("video,1280,720,60", Probe(Video));
+        }
+    
+
+        [Fact]
+        public void SavedProjectOpensWithItsFramesEffectsAndAudio()
+        {
+            VideoEditorForm Form = Open();
+            Scenario S = ScenarioOf(Form);
+            S.Frames[1].Duration = 1234;
+            S.Frames[2].Effects.Add("Zoom Out");
+            Ui.Click(Form, "btnRotateLeft_Click");
+            Ui.Click(Form, "btnAddAudioFrame_Click", MakeMp3(2));
+            string Project = Path.Combine(Ui.TempFolder(), "project.vps");
+
+            Ui.Click(Form, "saveProjectToolStripMenuItem_Click", Project);
+            // The frames keep their images for the work that follows.
+            Assert.Equal(new Size(720, 556), S.Frames[0].Image.Size);
+
+            VideoEditorForm Other = Open();
+            Ui.Click(Other, "openProjectToolStripMenuItem_Click", Project);
+            Scenario L = ScenarioOf(Other);
+            Assert.Equal(new[] { 5000, 1234, 5000 }, L.Frames.Select(F => F.Duration));
+            Assert.Equal(new[] { "Zoom Out" }, L.Frames[2].Effects);
+            Assert.Equal(new Size(720, 556), L.Frames[0].Image.Size);
+            Assert.Equal(S.AudioFrames[0].AudioFileName, L.AudioFrames.Single().AudioFileName);
+            Assert.Equal(2, L.AudioFrames[0].Duration);
+            Assert.Same(L, Ui.Get<Scenario>(Ui.Get<AudioTimeline>(Other, "AudioTimeLine"), "Scenario"));
+        }
+
+        [Fact]
+        public void PdfEditorMenuHidesTheVideoEditorAndOpensTheEditorThroughMainForm()
+        {
+            VideoEditorForm Form = Open();
+            Form.Show();
+            Ui.Click(Form, "toolStripMenuItem2_Click");
+            MainForm Main = Application.OpenForms.OfType<MainForm>().Last();
+            Assert.False(Form.Visible);
+            Assert.True(Main.Visible);
+
+            Ui.Click(Main, "btnNewPDF_Click");
+            EditorForm Editor = Application.OpenForms.OfType<EditorForm>().Last();
+            Assert.True(Editor.Visible);
+            Assert.Equal(1, Ui.Get<ExtendedPdfDocument>(Editor, "PdfDoc").Pages.Count);
+            // Disposed, not closed: closing MainForm ends the program, and the editor asks to save.
+            Editor.Dispose();
+            Main.Dispose();
+            Form.Dispose();
+        }
+
+        [Fact]
+        public void ClosingEmptiesTheWorkingFolder()
+        {
+            VideoEditorForm Form = Open();
+            string Folder = Path.Combine(Env.AppData, "PDFEDITOR");
+            File.WriteAllText(Path.Combine(Folder, "__work.pdf"), "");
+
+            Ui.Call(Form, "VideoEditorForm_FormClosing", null, new FormClosingEventArgs(CloseReason.UserClosing, false));
+            // Application.Exit ends the loop of the program; here it leaves a quit message, which is taken.
+            Application.DoEvents();
+
+            Assert.True(Directory.Exists(Folder));
+            Assert.Empty(Directory.GetFileSystemEntries(Folder));
         }
     }
 }
