@@ -296,12 +296,22 @@ namespace PDF_editor.Tests
             VideoEditorForm Form = Open();
             Scenario S = ScenarioOf(Form);
             S.Frames.ForEach(F => F.Duration = 2000);
+            // Each frame has its own image scale: the second page at a quarter of its size.
+            S.Frames[1].Scale = -2;
             Ui.Click(Form, "btnAddAudioFrame_Click", MakeMp3(6));
             string Video = Path.Combine(Ui.TempFolder(), "video.mp4");
 
             Assert.Equal(new[] { "Video Completed!" }, Ui.Click(Form, "btnBuild_Click", Video, "OK"));
             // 3 pages of 2 s at 25 frames a second, and the sound.
             Assert.StartsWith("video,1280,720,150;audio,", Probe(Video));
+            string Still = Video.Replace(".mp4", ".png");
+            Run("ffmpeg", string.Format("-ss 3 -i \"{0}\" -frames:v 1 -y \"{1}\"", Video, Still));
+            using (Bitmap B = new Bitmap(Still))
+            {
+                // The quarter-size page spans 570-709 by 270-450 in the middle; above it is black.
+                Assert.True(B.GetPixel(640, 200).GetBrightness() < 0.1);
+                Assert.True(B.GetPixel(640, 400).GetBrightness() > 0.9);
+            }
         }
 
         [Fact]
