@@ -130,7 +130,6 @@ namespace PDF_editor.Tests
                 File.Delete(Program.SettingsFileName);
             }
         }
-    
 
         [Fact]
         public void TimelinesSelectZoomAndScrollTogether()
@@ -334,7 +333,6 @@ namespace PDF_editor.Tests
             // 6 of the 8 frames, of 10 video frames each.
             Assert.Equal("video,1280,720,60", Probe(Video));
         }
-    
 
         [Fact]
         public void SavedProjectOpensWithItsFramesEffectsAndAudio()
