@@ -752,10 +752,19 @@ namespace PDF_editor
         {
             // CropRectangle is in points from the top-left corner of the page as shown, and PDF boxes
             // count from the bottom-left, so it is placed within the current MediaBox with Y flipped.
+            // A page with /Rotate is shown turned clockwise, so the rectangle is turned back first:
+            // at 90 degrees the shown left edge is the page's bottom, at 270 its top.
             PdfRectangle box = this.Document.Pages[PageNbr].MediaBox;
             XPoint origin = new XPoint(box.X1 + CropRectangle.X, box.Y2 - CropRectangle.Y - CropRectangle.Height);
-            this.Document.Pages[PageNbr].MediaBox = new PdfRectangle(origin, new XSize(CropRectangle.Width, CropRectangle.Height));
-            this.Document.Pages[PageNbr].CropBox = new PdfRectangle(origin, new XSize(CropRectangle.Width, CropRectangle.Height));
+            XSize size = new XSize(CropRectangle.Width, CropRectangle.Height);
+            switch ((this.Document.Pages[PageNbr].Rotate % 360 + 360) % 360)
+            {
+                case 90: origin = new XPoint(box.X1 + CropRectangle.Y, box.Y1 + CropRectangle.X); size = new XSize(CropRectangle.Height, CropRectangle.Width); break;
+                case 180: origin = new XPoint(box.X2 - CropRectangle.Right, box.Y1 + CropRectangle.Y); break;
+                case 270: origin = new XPoint(box.X2 - CropRectangle.Bottom, box.Y2 - CropRectangle.Right); size = new XSize(CropRectangle.Height, CropRectangle.Width); break;
+            }
+            this.Document.Pages[PageNbr].MediaBox = new PdfRectangle(origin, size);
+            this.Document.Pages[PageNbr].CropBox = new PdfRectangle(origin, size);
             Document.Save(tmpFileName);
             this.Update();
         }

@@ -168,11 +168,11 @@ namespace PDF_editor
             {
                 using (System.IO.MemoryStream MS = new System.IO.MemoryStream())
                 {
-                    // iText supplies each page's media box size, and PdfiumViewer does the
-                    // rasterising. Both documents are opened on the same file.
+                    // iText supplies each page's size as shown, its rotation applied, and
+                    // PdfiumViewer does the rasterising. Both documents are opened on the same file.
                     using (var document = PdfiumViewer.PdfDocument.Load(SourcePDFFile))
                     {
-                        iText.Kernel.Geom.Rectangle rectangle = pdfDocument.GetPage(pageNumber).GetMediaBox();
+                        iText.Kernel.Geom.Rectangle rectangle = pdfDocument.GetPage(pageNumber).GetPageSizeWithRotation();
                         float originalWidth = rectangle.GetWidth();
                         float originalHeight = rectangle.GetHeight();
 
@@ -224,6 +224,7 @@ namespace PDF_editor
             // Закройте PdfDocument и PdfReader
             pdfDocument.Close();
             pdfReader.Close();
+            Scenario.SourcePDFFile = SourcePDFFile;
 
             lblLoadingInfo.Visible = false;
             pbPDFLoadingProgress.Visible = false;
@@ -450,7 +451,7 @@ namespace PDF_editor
                             // iText page numbers are 1-based while PdfiumViewer's Render index is
                             // 0-based, so the same page is pageNumber + 1 here and pageNumber
                             // below.
-                            iText.Kernel.Geom.Rectangle rectangle = pdfDocument.GetPage(pageNumber + 1).GetMediaBox();
+                            iText.Kernel.Geom.Rectangle rectangle = pdfDocument.GetPage(pageNumber + 1).GetPageSizeWithRotation();
                             float originalWidth = rectangle.GetWidth();
                             float originalHeight = rectangle.GetHeight();
 
@@ -478,6 +479,8 @@ namespace PDF_editor
                             System.Drawing.Image Thumb = PDFDoc.Render(pageNumber, (int)Math.Round(width), (int)Math.Round(height), 300, 300, true);
                             Thumb.Save(MS, ImageFormat.Jpeg);
                             Bitmap pageImage = (Bitmap)Thumb;
+                            // The page is turned as the frame was, a quarter turn for each 90 degrees.
+                            pageImage.RotateFlip((RotateFlipType)(F.Rotation / 90));
 
                             // BuildFrame returns a new output-sized bitmap, so the rendered page
                             // can be disposed straight away.
@@ -666,7 +669,7 @@ namespace PDF_editor
                         {
                             using (System.IO.MemoryStream MS = new System.IO.MemoryStream())
                             {
-                                iText.Kernel.Geom.Rectangle rectangle = pdfDocument.GetPage(pageNumber + 1).GetMediaBox();
+                                iText.Kernel.Geom.Rectangle rectangle = pdfDocument.GetPage(pageNumber + 1).GetPageSizeWithRotation();
                                 float originalWidth = rectangle.GetWidth();
                                 float originalHeight = rectangle.GetHeight();
 
@@ -689,6 +692,7 @@ namespace PDF_editor
                                 System.Drawing.Image Thumb = PDFDoc.Render(pageNumber, (int)Math.Round(width), (int)Math.Round(height), 300, 300, true);
                                 Thumb.Save(MS, ImageFormat.Jpeg);
                                 Bitmap pageImage = (Bitmap)Thumb;
+                                pageImage.RotateFlip((RotateFlipType)(F.Rotation / 90));
 
                                 TargetFrame = BuildFrame(ref pageImage, ResolutionSize, F.Scale);
                                 Thumb.Dispose();
@@ -869,10 +873,12 @@ namespace PDF_editor
         private void btnRotateLeft_Click(object sender, EventArgs e)
         {
             // RotateFlip works in place on the frame's bitmap. Reassigning the same object only
-            // keeps the intent explicit.
+            // keeps the intent explicit. Rotation keeps the turn in degrees clockwise, by which
+            // Preview and Build turn a page that they render again from the PDF.
             Bitmap BMP = Scenario.Frames[FramesTimeLine.SelectedFrame].Image;
             BMP.RotateFlip(RotateFlipType.Rotate270FlipNone);
             Scenario.Frames[FramesTimeLine.SelectedFrame].Image = BMP;
+            Scenario.Frames[FramesTimeLine.SelectedFrame].Rotation = (Scenario.Frames[FramesTimeLine.SelectedFrame].Rotation + 270) % 360;
             FramesTimeLine.Invalidate();
         }
 
@@ -881,6 +887,7 @@ namespace PDF_editor
             Bitmap BMP = Scenario.Frames[FramesTimeLine.SelectedFrame].Image;
             BMP.RotateFlip(RotateFlipType.Rotate90FlipNone);
             Scenario.Frames[FramesTimeLine.SelectedFrame].Image = BMP;
+            Scenario.Frames[FramesTimeLine.SelectedFrame].Rotation = (Scenario.Frames[FramesTimeLine.SelectedFrame].Rotation + 90) % 360;
             FramesTimeLine.Invalidate();
         }
 
@@ -1029,6 +1036,9 @@ namespace PDF_editor
             if (OFD.ShowDialog() == DialogResult.OK)
             {
                 Scenario = Scenario.Load(OFD.FileName);
+                // Preview and Build render the frames' pages from the project's own PDF; a project
+                // saved without one keeps the PDF that is open.
+                SourcePDFFile = Scenario.SourcePDFFile ?? SourcePDFFile;
                 for (int i = 0; i < Scenario.Frames.Count; i++)
                 {
                     // Projects keep images only as ImageBytes. The bitmaps are rebuilt from those

@@ -40,20 +40,19 @@ namespace PDF_editor
                     {
                         Bitmap bmp = new Bitmap(ThumbnailSize, ThumbnailSize);
 
-                        iText.Kernel.Geom.Rectangle PageSize = pdfDocument.GetPage(i).GetMediaBox();
+                        iText.Kernel.Geom.Rectangle PageSize = pdfDocument.GetPage(i).GetPageSizeWithRotation();
                         float PageWidth = PageSize.GetWidth();
                         float PageHeight = PageSize.GetHeight();
 
                         int newWidth = 0; int newHeight = 0;
 
-                        // Width over height of the unrotated media box. A page of 612x792 gives
-                        // about 0.77, so an upright thumbnail is 130x168.
+                        // Width over height of the page as shown, its rotation applied. A page of
+                        // 612x792 gives about 0.77, so an upright thumbnail is 130x168.
                         float fRatio = PageWidth / PageHeight;
 
-                        int rotation = pdfDocument.GetPage(i).GetRotation();
-                        // For a page turned 90 or 270 degrees, the same ratio is applied with the
-                        // axes swapped. The 612x792 page then renders 168x130.
-                        if (rotation == 0 || rotation == 180)
+                        // The longer side takes ThumbnailSize. A 792x612 page, or the 612x792
+                        // page turned 90 or 270 degrees, renders 168x130.
+                        if (PageHeight >= PageWidth)
                         {
                             newHeight = ThumbnailSize;
                             newWidth = (int)Math.Round(ThumbnailSize * fRatio);
@@ -61,7 +60,7 @@ namespace PDF_editor
                         else
                         {
                             newWidth = ThumbnailSize;
-                            newHeight = (int)Math.Round(ThumbnailSize * fRatio);
+                            newHeight = (int)Math.Round(ThumbnailSize / fRatio);
                         }
 
                         // Renders at the aspect-fitted size so the page fills one side of the
@@ -105,10 +104,10 @@ namespace PDF_editor
                 {
                     using (var pdfiumDocument = PdfiumViewer.PdfDocument.Load(FileName))
                     {
-                        iText.Kernel.Geom.Rectangle PageSize = pdfDocument.GetPage(i).GetMediaBox();
+                        iText.Kernel.Geom.Rectangle PageSize = pdfDocument.GetPage(i).GetPageSizeWithRotation();
                         float PageWidth = PageSize.GetWidth();
                         float PageHeight = PageSize.GetHeight();
-                        // Renders at twice the media box size in points. A 612x792 page gives a
+                        // Renders at twice the page size as shown, in points. A 612x792 page gives a
                         // 1224x1584 bitmap.
                         var img = pdfiumDocument.Render(i - 1, (int)Math.Round(2 * PageWidth), (int)Math.Round(2 * PageHeight), 300, 300, true);
                         img.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);

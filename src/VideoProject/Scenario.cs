@@ -29,6 +29,11 @@ namespace PDF_editor.VideoProject
         public List<Frame> Frames = new List<Frame>();
         public List<AudioFrame> AudioFrames = new List<AudioFrame>();
         /// <summary>
+        /// The PDF that the frames with a PageNbr come from. The settings file holds none, and one
+        /// written before this field holds null.
+        /// </summary>
+        public string SourcePDFFile = "";
+        /// <summary>
         /// Sum of the frame durations, in milliseconds.
         /// </summary>
         public int TotalDuration;
@@ -95,6 +100,7 @@ namespace PDF_editor.VideoProject
                 S.Frames = new List<Frame>();
                 S.AudioFrames = new List<AudioFrame>();
                 S.TotalDuration = 0;
+                S.SourcePDFFile = "";
             }
             using (FileStream FS = File.Create(FileName))
             {

@@ -75,6 +75,13 @@ namespace iText.Kernel.Pdf
             return new iText.Kernel.Geom.Rectangle((float)Math.Min(box.X1, box.X2), (float)Math.Min(box.Y1, box.Y2), (float)Math.Abs(box.X2 - box.X1), (float)Math.Abs(box.Y2 - box.Y1));
         }
 
+        /// <summary>The media box as the page is shown: for a /Rotate of 90 or 270 its sides are swapped.</summary>
+        public iText.Kernel.Geom.Rectangle GetPageSizeWithRotation()
+        {
+            iText.Kernel.Geom.Rectangle box = GetMediaBox();
+            return GetRotation() % 180 == 0 ? box : new iText.Kernel.Geom.Rectangle(box.GetBottom(), box.GetLeft(), box.GetHeight(), box.GetWidth());
+        }
+
         /// <summary>The page's /Rotate as 0, 90, 180 or 270.</summary>
         public int GetRotation() { return (Page.Rotate % 360 + 360) % 360; }
 

@@ -223,6 +223,31 @@ namespace PDF_editor.Tests
         }
 
         [Fact]
+        public void ThumbnailsShowTheWholePageWhateverItsShapeAndTurn()
+        {
+            // Shown wide, wide and tall: a wide page, a tall page turned, a wide page turned.
+            var Doc = new PdfDocument();
+            foreach (int[] P in new[] { new[] { 792, 612, 0 }, new[] { 612, 792, 90 }, new[] { 792, 612, 90 } })
+            {
+                PdfPage Page = Doc.AddPage();
+                Page.MediaBox = new PdfRectangle(new XPoint(0, 0), new XSize(P[0], P[1]));
+                Page.Rotate = P[2];
+            }
+            string FileName = Path.Combine(Ui.TempFolder(), "shapes.pdf");
+            Doc.Save(FileName);
+            EditorForm Form = Open(FileName);
+            List<Bitmap> T = Get<ExtendedPdfDocument>(Form, "PdfDoc").Thumbnails;
+
+            // The frame of the page runs along the two sides of the square that its longer side
+            // fills, and the page leaves the middle of the other two sides empty.
+            Func<Bitmap, int, int, bool> Frame = (B, X, Y) => B.GetPixel(X, Y).A == 255 && B.GetPixel(X, Y).R < 50;
+            for (int i = 0; i < 2; i++)
+                Assert.True(Frame(T[i], 0, 84) && Frame(T[i], 167, 84) && T[i].GetPixel(84, 2).A == 0, "page " + i);
+            Assert.True(Frame(T[2], 84, 0) && Frame(T[2], 84, 167) && T[2].GetPixel(2, 84).A == 0);
+            Close(Form);
+        }
+
+        [Fact]
         public void PagesTabExtractsInsertsRotatesRemovesAndMovesPages()
         {
             EditorForm Form = Open();
@@ -268,7 +293,7 @@ namespace PDF_editor.Tests
         }
 
         [Fact]
-        public void CropTakesTheAreaDrawnFromTheTopLeftAndCancelLeavesThePage()
+        public void CropTakesTheAreaDrawnOnThePageAsShownAndCancelLeavesThePage()
         {
             EditorForm Form = Open();
             ListView Pages = PagesTab(Form);
@@ -289,8 +314,19 @@ namespace PDF_editor.Tests
                 Mouse(F, "panelPage_MouseUp", MouseButtons.Left, 440, 150);
                 Ui.Click(F, "btnCancel_Click");
             }));
+            // Page 1 turned a quarter clockwise shows 792x612, 620 wide: its header bar stands
+            // upright at (470, 39, 94x401).
+            Select(Pages, 0);
+            Ui.Click(Form, "btnRotate_Click");
+            Ui.Click(Form, "btnCrop_Click", (Action<Form>)(F =>
+            {
+                Mouse(F, "panelPage_MouseDown", MouseButtons.Left, 470, 39);
+                Mouse(F, "panelPage_MouseUp", MouseButtons.Left, 564, 440);
+                Ui.Click(F, "btnCrop_Click");
+            }));
 
             PdfDocument Doc = Read(TmpOf(Form));
+            Assert.Equal(new[] { 50.0, 600, 562, 720 }, Box(Doc.Pages[0]));
             Assert.Equal(new[] { 50.0, 600, 562, 720 }, Box(Doc.Pages[1]));
             Assert.Equal(new[] { 0.0, 0, 612, 792 }, Box(Doc.Pages[2]));
             Close(Form);

@@ -32,16 +32,20 @@ namespace PDF_editor.Tests
         }
 
         /// <summary>
-        /// A PDF of Count pages, page i with a black bar i * 100 points from the top.
+        /// A PDF of Count A4 pages, page i with a black bar i * 100 points from the top; the page
+        /// Turned has /Rotate 90.
         /// </summary>
-        static string MakePdf(int Count)
+        static string MakePdf(int Count, int Turned = -1)
         {
             string FileName = Path.Combine(Ui.TempFolder(), "pages.pdf");
             PdfDocument Doc = new PdfDocument();
             for (int i = 0; i < Count; i++)
             {
-                using (XGraphics G = XGraphics.FromPdfPage(Doc.AddPage()))
+                PdfPage Page = Doc.AddPage();
+                using (XGraphics G = XGraphics.FromPdfPage(Page))
                     G.DrawRectangle(XBrushes.Black, 0, i * 100, 600, 50);
+                if (i == Turned)
+                    Page.Rotate = 90;
             }
             Doc.Save(FileName);
             return FileName;
@@ -57,6 +61,16 @@ namespace PDF_editor.Tests
                 P.WaitForExit();
                 return Out.Trim();
             }
+        }
+
+        /// <summary>
+        /// The picture of a video at the given second.
+        /// </summary>
+        static Bitmap Still(string Video, double Second)
+        {
+            string Png = Path.Combine(Ui.TempFolder(), "still.png");
+            Run("ffmpeg", string.Format(System.Globalization.CultureInfo.InvariantCulture, "-ss {0} -i \"{1}\" -frames:v 1 -y \"{2}\"", Second, Video, Png));
+            return new Bitmap(Png);
         }
 
         static string MakeMp3(int Seconds)
@@ -94,10 +108,12 @@ namespace PDF_editor.Tests
         public void ImportPdfStartsANewScenarioFromItsPages()
         {
             VideoEditorForm Form = Open();
-            Ui.Click(Form, "createNewFromPDFToolStripMenuItem_Click", MakePdf(2));
+            Ui.Click(Form, "createNewFromPDFToolStripMenuItem_Click", MakePdf(2, 1));
 
             Scenario S = ScenarioOf(Form);
             Assert.Equal(2, S.Frames.Count);
+            // The turned page is as wide as the video, not squashed into the shape of an upright one.
+            Assert.Equal(new Size(1280, 905), S.Frames[1].Image.Size);
             Assert.Same(S, Ui.Get<Scenario>(Ui.Get<FramesTimeline>(Form, "FramesTimeLine"), "Scenario"));
         }
 
@@ -187,7 +203,7 @@ namespace PDF_editor.Tests
 
             // Pages 1 and 3 of another PDF go after the selected frame, in their order.
             ClickBlock(Frames, 20);
-            string Pdf = MakePdf(3);
+            string Pdf = MakePdf(3, 2);
             Ui.Click(Form, "btnAddFrameFromPDF_Click", (Action<Form>)(Import =>
             {
                 Ui.Click(Import, "btnOpen_Click", Pdf);
@@ -197,9 +213,11 @@ namespace PDF_editor.Tests
                 Ui.Click(Import, "btnInsert_Click");
             }));
             Assert.Equal(6, S.Frames.Count);
-            // The bar of page 1 is at the top, that of page 3 200 points lower.
+            // The bar of page 1 is at the top; page 3 is turned, so its bar, 200 points lower,
+            // stands upright 200 points left of its right edge.
             Assert.True(S.Frames[1].Image.GetPixel(20, 20).R < 50 && S.Frames[2].Image.GetPixel(20, 20).R > 200);
-            Assert.True(S.Frames[2].Image.GetPixel(20, 2 * 200 + 40).R < 50);
+            Assert.Equal(new Size(1684, 1190), S.Frames[2].Image.Size);
+            Assert.True(S.Frames[2].Image.GetPixel(1684 - 2 * 200 - 40, 20).R < 50);
 
             // Closed with its window's close button, the page picker adds nothing.
             Ui.Click(Form, "btnAddFrameFromPDF_Click", (Action<Form>)(Import => Import.Close()));
@@ -297,15 +315,21 @@ namespace PDF_editor.Tests
             S.Frames.ForEach(F => F.Duration = 2000);
             // Each frame has its own image scale: the second page at a quarter of its size.
             S.Frames[1].Scale = -2;
+            // The first is turned right: its page is rendered again and turned with it.
+            Ui.Click(Form, "btnRotateRight_Click");
             Ui.Click(Form, "btnAddAudioFrame_Click", MakeMp3(6));
             string Video = Path.Combine(Ui.TempFolder(), "video.mp4");
 
             Assert.Equal(new[] { "Video Completed!" }, Ui.Click(Form, "btnBuild_Click", Video, "OK"));
             // 3 pages of 2 s at 25 frames a second, and the sound.
             Assert.StartsWith("video,1280,720,150;audio,", Probe(Video));
-            string Still = Video.Replace(".mp4", ".png");
-            Run("ffmpeg", string.Format("-ss 3 -i \"{0}\" -frames:v 1 -y \"{1}\"", Video, Still));
-            using (Bitmap B = new Bitmap(Still))
+            using (Bitmap B = Still(Video, 1))
+            {
+                // The blue header bar of page 1 stands upright on the right.
+                Color C = B.GetPixel(1066, 360);
+                Assert.True(C.B > 150 && C.R < 100, C.ToString());
+            }
+            using (Bitmap B = Still(Video, 3))
             {
                 // The quarter-size page spans 570-709 by 270-450 in the middle; above it is black.
                 Assert.True(B.GetPixel(640, 200).GetBrightness() < 0.1);
@@ -317,10 +341,12 @@ namespace PDF_editor.Tests
         public void PreviewWritesAtMostSixFrames()
         {
             VideoEditorForm Form = Open();
+            Ui.Click(Form, "createNewFromPDFToolStripMenuItem_Click", MakePdf(3, 1));
             Scenario S = ScenarioOf(Form);
             for (int i = 0; i < 5; i++)
                 S.Frames.Add(new Frame() { Image = new Bitmap(40, 30) });
             S.Frames.ForEach(F => F.Duration = 400);
+            Ui.Click(Form, "btnRotateRight_Click");
             string Folder = Path.Combine(Env.AppData, "PDFEDITOR");
             DateTime Start = DateTime.Now;
 
@@ -330,14 +356,21 @@ namespace PDF_editor.Tests
             catch (System.ComponentModel.Win32Exception) { }
 
             string Video = Directory.GetFiles(Folder, "*.mp4").Single(f => File.GetLastWriteTime(f) >= Start.AddSeconds(-1));
-            // 6 of the 8 frames, of 10 video frames each.
+            // 6 of the 8 frames, of 10 video frames each. The first, turned right, and the second,
+            // turned in the PDF, are as wide as the video.
             Assert.Equal("video,1280,720,60", Probe(Video));
+            using (Bitmap B = Still(Video, 0.2))
+                Assert.True(B.GetPixel(200, 360).GetBrightness() > 0.9);
+            using (Bitmap B = Still(Video, 0.6))
+                Assert.True(B.GetPixel(200, 360).GetBrightness() > 0.9);
         }
 
         [Fact]
-        public void SavedProjectOpensWithItsFramesEffectsAndAudio()
+        public void SavedProjectOpensWithItsPdfFramesEffectsAndAudio()
         {
             VideoEditorForm Form = Open();
+            // The project is made from another PDF, whose second page is turned.
+            Ui.Click(Form, "createNewFromPDFToolStripMenuItem_Click", MakePdf(3, 1));
             Scenario S = ScenarioOf(Form);
             S.Frames[1].Duration = 1234;
             S.Frames[2].Effects.Add("Zoom Out");
@@ -347,17 +380,28 @@ namespace PDF_editor.Tests
 
             Ui.Click(Form, "saveProjectToolStripMenuItem_Click", Project);
             // The frames keep their images for the work that follows.
-            Assert.Equal(new Size(720, 556), S.Frames[0].Image.Size);
+            Assert.Equal(new Size(720, 509), S.Frames[0].Image.Size);
 
+            // A program started on source.pdf opens it.
             VideoEditorForm Other = Open();
             Ui.Click(Other, "openProjectToolStripMenuItem_Click", Project);
             Scenario L = ScenarioOf(Other);
             Assert.Equal(new[] { 5000, 1234, 5000 }, L.Frames.Select(F => F.Duration));
             Assert.Equal(new[] { "Zoom Out" }, L.Frames[2].Effects);
-            Assert.Equal(new Size(720, 556), L.Frames[0].Image.Size);
+            Assert.Equal(new Size(720, 509), L.Frames[0].Image.Size);
             Assert.Equal(S.AudioFrames[0].AudioFileName, L.AudioFrames.Single().AudioFileName);
             Assert.Equal(2, L.AudioFrames[0].Duration);
             Assert.Same(L, Ui.Get<Scenario>(Ui.Get<AudioTimeline>(Other, "AudioTimeLine"), "Scenario"));
+
+            // Its video shows the pages of its own PDF: page 1 turned left, its bar on the left
+            // edge, then the turned page 2 as wide as the video.
+            L.Frames.ForEach(F => F.Duration = 400);
+            string Video = Path.Combine(Ui.TempFolder(), "project.mp4");
+            Ui.Click(Other, "btnBuild_Click", Video, "OK");
+            using (Bitmap B = Still(Video, 0.2))
+                Assert.True(B.GetPixel(30, 360).GetBrightness() < 0.1 && B.GetPixel(200, 360).GetBrightness() > 0.9);
+            using (Bitmap B = Still(Video, 0.6))
+                Assert.True(B.GetPixel(200, 360).GetBrightness() > 0.9 && B.GetPixel(1090, 360).GetBrightness() < 0.1);
         }
 
         [Fact]
