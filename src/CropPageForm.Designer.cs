@@ -81,6 +81,7 @@ namespace PDF_editor
             this.PaletteMode = (Krypton.Toolkit.PaletteMode)34;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Crop Page";
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.CropPageForm_FormClosed);
             this.Shown += new System.EventHandler(this.CropPageForm_Shown);
             this.Resize += new System.EventHandler(this.CropPageForm_Resize);
             this.panelBottom.ResumeLayout(false);

@@ -8,8 +8,8 @@ namespace PDF_editor
     public partial class CropPageForm : KryptonForm
     {
         /// <summary>
-        /// Holds panel coordinates while dragging and page-pixel coordinates only after Crop is
-        /// clicked.
+        /// Holds panel coordinates while dragging and page-pixel coordinates once the dialog has
+        /// closed.
         /// </summary>
         public Rectangle CropRectangle;
         Bitmap PageImage;
@@ -23,6 +23,15 @@ namespace PDF_editor
 
         private void btnCrop_Click(object sender, EventArgs e)
         {
+            this.Close();
+        }
+
+        /// <summary>
+        /// The area drawn is applied however the dialog closes, by Crop or by the title bar (Cancel
+        /// empties it first), so it is turned into page pixels here, on every way out.
+        /// </summary>
+        private void CropPageForm_FormClosed(object sender, FormClosedEventArgs e)
+        {
             // Must match the 620-on-the-longer-side scale in ResizePanelPage, so dividing maps
             // panel pixels back to page pixels. For a 1240x1754 page the factor is 620/1754 ≈
             // 0.353, so a panel X of 100 becomes 283.
@@ -31,7 +40,6 @@ namespace PDF_editor
             CropRectangle.Y = (int)Math.Round(CropRectangle.Y / emultiplicator);
             CropRectangle.Width = (int)Math.Round(CropRectangle.Width / emultiplicator);
             CropRectangle.Height = (int)Math.Round(CropRectangle.Height / emultiplicator);
-            this.Close();
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -55,8 +63,9 @@ namespace PDF_editor
             if(e.Button == MouseButtons.Left) {
                 int ext_x =  this.dragStart.X;
                 int ext_y = this.dragStart.Y;
-                int lim_x = e.X;
-                int lim_y = e.Y;
+                // The captured mouse reports points past the panel's edges; the area stops at them.
+                int lim_x = Math.Max(0, Math.Min(e.X, panelPage.Width));
+                int lim_y = Math.Max(0, Math.Min(e.Y, panelPage.Height));
                 int Width = Math.Abs(ext_x - lim_x);
                 int Height = Math.Abs(ext_y - lim_y);
                 // The top-left corner is the smaller coordinate on each axis, so dragging in any
@@ -72,8 +81,9 @@ namespace PDF_editor
             {
                 int ext_x = this.dragStart.X;
                 int ext_y = this.dragStart.Y;
-                int lim_x = e.X;
-                int lim_y = e.Y;
+                // The captured mouse reports points past the panel's edges; the area stops at them.
+                int lim_x = Math.Max(0, Math.Min(e.X, panelPage.Width));
+                int lim_y = Math.Max(0, Math.Min(e.Y, panelPage.Height));
                 int Width = Math.Abs(ext_x - lim_x);
                 int Height = Math.Abs(ext_y - lim_y);
                 this.CropRectangle = new Rectangle(ext_x < lim_x ? ext_x : lim_x, ext_y < lim_y ? ext_y : lim_y, Width, Height);
@@ -125,8 +135,9 @@ namespace PDF_editor
             // A zero-size area, such as after a bare click or Cancel, draws no frame.
             if (this.CropRectangle.Width > 0 && this.CropRectangle.Height > 0)
             {
-                Brush ssb = new SolidBrush(Color.LimeGreen);
-                e.Graphics.DrawRectangle(new Pen(ssb, 2),CropRectangle);
+                using (Brush ssb = new SolidBrush(Color.LimeGreen))
+                using (Pen pen = new Pen(ssb, 2))
+                    e.Graphics.DrawRectangle(pen, CropRectangle);
             }
         }
 

@@ -33,8 +33,8 @@ namespace PDF_editor
 
         private void lvEditPages_DragEnter(object sender, DragEventArgs e)
         {
-            // Accepts whatever effect the source offered, which here is always Copy, so the drop
-            // is allowed anywhere over the list.
+            // Accepts whatever effect the source offered, which for the list's own drag is Copy,
+            // so the drop is allowed anywhere over the list.
             e.Effect = e.AllowedEffect;
         }
 
@@ -47,8 +47,8 @@ namespace PDF_editor
             Point point = lvEditPages.PointToClient(new Point(e.X, e.Y));
             ListViewHitTestInfo hitTest = lvEditPages.HitTest(point);
             // A drop on empty space below the last item hits no item and is ignored, so no page
-            // moves.
-            if (hitTest.Item != null)
+            // moves; so is a drop from outside the list, such as a file, which carries no item.
+            if (hitTest.Item != null && e.Data.GetDataPresent(typeof(ListViewItem)))
             {
                 int sourceIndex = ((ListViewItem)e.Data.GetData(typeof(ListViewItem))).Index;
                 int destinationIndex = hitTest.Item.Index;
@@ -315,14 +315,14 @@ namespace PDF_editor
                 else
                     DiscardChanges();
             }
-            Graphics g = CreateGraphics();
-            // Bold and Italic are each applied on their own, each replacing the previous style.
-            // With both boxes checked the font ends up italic only.
-            Font drawFont = new Font(cbFont.Text, (float)nudFontSize.Value);
-            if (cbBoldText.Checked) drawFont = new Font(drawFont, FontStyle.Bold);
-            if (cbItalicText.Checked)
-                drawFont = new Font(drawFont, FontStyle.Italic);
-            SizeF strSize = g.MeasureString(tbText.Text, drawFont);
+            // Bold and Italic combine, as in the text that is stored.
+            FontStyle style = FontStyle.Regular;
+            if (cbBoldText.Checked) style |= FontStyle.Bold;
+            if (cbItalicText.Checked) style |= FontStyle.Italic;
+            SizeF strSize;
+            using (Graphics g = CreateGraphics())
+            using (Font drawFont = new Font(cbFont.Text, (float)nudFontSize.Value, style))
+                strSize = g.MeasureString(tbText.Text, drawFont);
             // The box is the measured text plus 20 pixels of padding, centred horizontally and
             // placed a tenth of the way down. For example, text 180 pixels wide in an 800 pixel
             // panel gives width 200 and x 300.

@@ -198,6 +198,7 @@ namespace PDF_editor
                 {
                     SaveAs(sfd.FileName);
                 }
+                sfd.Dispose();
             }
         }
 

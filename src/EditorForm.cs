@@ -273,6 +273,7 @@ namespace PDF_editor
             // right line
             g.DrawLine(pen, Rect.Left+Rect.Width, Rect.Top, Rect.Left + Rect.Width, Rect.Top + Rect.Height);
             DrawControlSpot(g, pen, Rect.Left + Rect.Width, Rect.Top + Rect.Height / 2, dSize);
+            pen.Dispose();
         }
         /// <summary>
         /// Draws the outline of a square handle centred on (X, Y) with four lines, leaving the

@@ -223,6 +223,7 @@ namespace PDF_editor
                 }
                 doc.Dispose();
             }
+            d.Dispose();
         }
 
         private void btnInsertEmptyPage_Click(object sender, System.EventArgs e)

@@ -289,6 +289,9 @@ namespace PDF_editor.Tests
             Point Drop = Pages.PointToScreen(new Point(Target.X + Target.Width / 2, Target.Y + Target.Height / 2));
             Ui.Call(Form, "lvEditPages_DragDrop", Pages, new DragEventArgs(new DataObject(Pages.Items[0]), 0, Drop.X, Drop.Y, DragDropEffects.Copy, DragDropEffects.Copy));
             Assert.True(Near(Header(Tmp, 2), 51, 102, 204));
+            // A file dropped onto the list from outside moves no page.
+            Ui.Call(Form, "lvEditPages_DragDrop", Pages, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { Part }), 0, Drop.X, Drop.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+            Assert.True(Near(Header(Tmp, 2), 51, 102, 204));
             Close(Form);
         }
 
@@ -314,6 +317,17 @@ namespace PDF_editor.Tests
                 Mouse(F, "panelPage_MouseUp", MouseButtons.Left, 440, 150);
                 Ui.Click(F, "btnCancel_Click");
             }));
+            Assert.Equal(new[] { 0.0, 0, 612, 792 }, Box(Read(TmpOf(Form)).Pages[2]));
+            // Dragged past the panel's top right corner, then closed by the title bar: the area
+            // stops at the page's edges and is applied as Crop applies it.
+            Select(Pages, 2);
+            Ui.Click(Form, "btnCrop_Click", (Action<Form>)(F =>
+            {
+                Mouse(F, "panelPage_MouseDown", MouseButtons.Left, 39, 56);
+                Mouse(F, "panelPage_MouseMove", MouseButtons.Left, 1000, -50);
+                Mouse(F, "panelPage_MouseUp", MouseButtons.Left, 1000, -50);
+                F.Close();
+            }));
             // Page 1 turned a quarter clockwise shows 792x612, 620 wide: its header bar stands
             // upright at (470, 39, 94x401).
             Select(Pages, 0);
@@ -328,7 +342,7 @@ namespace PDF_editor.Tests
             PdfDocument Doc = Read(TmpOf(Form));
             Assert.Equal(new[] { 50.0, 600, 562, 720 }, Box(Doc.Pages[0]));
             Assert.Equal(new[] { 50.0, 600, 562, 720 }, Box(Doc.Pages[1]));
-            Assert.Equal(new[] { 0.0, 0, 612, 792 }, Box(Doc.Pages[2]));
+            Assert.Equal(new[] { 50.0, 720, 612, 792 }, Box(Doc.Pages[2]));
             Close(Form);
         }
 
@@ -457,13 +471,16 @@ namespace PDF_editor.Tests
             {
                 Ui.Call(Form, "btnTextFormatTopLeft_Click", Buttons[i], EventArgs.Empty);
                 Rectangle R = Add(Form, "Text", new RectangleF(100, 100, 390, 300));
+                // Opened again, it has its own button ticked, and applied again it keeps its place.
+                ClickAt(Form, Middle(R));
+                Assert.Equal(Names[i], Names.Where((n, j) => Buttons[j].StateCommon.Back.Image != null).Single());
+                Ui.Click(Form, "btnAddTextApply_Click");
                 // The letters sit in the third of the box that the name says: column i % 3, row i / 3.
                 List<RectangleF> Letters = iTextPdfHelper.GetTextBlocks(Tmp, 0);
                 double X = Letters.Average(l => l.Left + l.Width / 2), Y = Height - Letters.Average(l => l.Top - l.Height / 2);
                 Assert.Equal(new[] { i % 3, i / 3 }, new[] { (int)((X - 100) / 130), (int)((Y - 100) / 100) });
 
                 ClickAt(Form, Middle(R));
-                Assert.Equal(Names[i], Names.Where((n, j) => Buttons[j].StateCommon.Back.Image != null).Single());
                 Ui.Click(Form, "btnAddTextCancel_Click");
             }
             Close(Form);
