@@ -29,9 +29,9 @@ namespace PDF_editor
         public List<ExtendedPdfPage> Pages;
 
         /// <summary>
-        /// Path of the working copy. ApplicationData\PDFEDITOR\__ plus the short name of the source
-        /// file, so two open files that share a name share this path and overwrite each other's
-        /// copy.
+        /// Path of the working copy. ApplicationData\PDFEDITOR\__ plus a new GUID and the short name
+        /// of the source file, so two open files that share a name, or one file opened twice, each
+        /// get a copy of their own.
         /// </summary>
         public string tmpFileName;
 
@@ -59,12 +59,12 @@ namespace PDF_editor
 
                 FileInfo fInfo = new FileInfo(FileName);
                 ShortFileName = fInfo.Name;
-                tmpFileName = string.Format("{0}\\PDFEDITOR\\__{1}", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ShortFileName);
+                tmpFileName = string.Format("{0}\\PDFEDITOR\\__{1}_{2}", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Guid.NewGuid().ToString("N"), ShortFileName);
 
                 try
                 {
-                    // A failed copy is only written to the console. The code that follows then
-                    // reads whatever is already at tmpFileName, or throws if nothing is there.
+                    // A failed copy is only written to the console. Nothing is at the new
+                    // tmpFileName then, so the code that follows throws.
                     File.Copy(FileName, tmpFileName, true);
                 }
                 catch (Exception ex)
@@ -106,7 +106,8 @@ namespace PDF_editor
         /// Draws every page's objects onto the working copy, then saves and reloads it. With
         /// SaveBackground false, Background objects are skipped but text, images, links and shapes
         /// are still drawn. Each call draws onto the content the last call already saved, so
-        /// calling it twice with the same objects draws them twice.
+        /// calling it twice with the same objects draws them twice; a new document starts each
+        /// call from blank pages instead, and draws its backgrounds whatever SaveBackground says.
         /// </summary>
         public void ApplyChanges(bool SaveBackground = true)
         {
@@ -141,12 +142,22 @@ namespace PDF_editor
 
                 Document = PdfReader.Open(tmpFileName, PdfDocumentOpenMode.Modify);
 
-                // For a new document every page is replaced by a blank one at the default size, so
-                // all earlier content and any crop or rotation are dropped before drawing.
+                // For a new document every page is replaced by a blank one of the same size, which
+                // keeps a crop, and the same rotation, so the objects drawn by earlier calls are
+                // dropped before all are drawn again. Content of pages inserted from another file
+                // is dropped too.
+                List<PdfPage> OldPages = Document.Pages.Cast<PdfPage>().ToList();
                 while (Document.PageCount > 0)
                     Document.Pages.RemoveAt(0);
                 for (int i = 0; i < OriginalPageCount; i++)
-                    Document.Pages.Add();
+                {
+                    PdfPage Blank = Document.Pages.Add();
+                    Blank.Width = OldPages[i].Width;
+                    Blank.Height = OldPages[i].Height;
+                    Blank.Rotate = OldPages[i].Rotate;
+                }
+                // The blank pages hold no background either, so backgrounds are drawn again too.
+                SaveBackground = true;
 
             }
 
@@ -179,8 +190,13 @@ namespace PDF_editor
                             {
                                 // Opacity is baked into the bitmap's alpha before PDFsharp gets
                                 // it. XImage has no per-draw alpha.
-                                Image image1 = SetImageOpacity(Image.FromFile(bg.FileName), (float)bg.Opacity);
+                                Image image0 = Image.FromFile(bg.FileName);
+                                Image image1 = SetImageOpacity(image0, (float)bg.Opacity);
                                 XImage img = XImage.FromStream(Convert(image1));
+                                // Both bitmaps are done with once the PNG is in the stream; this
+                                // also releases the image file.
+                                image0.Dispose();
+                                image1.Dispose();
                                 // Fit or stretch image
                                 if (bg.PositionIndex == 0 || bg.PositionIndex == 1)
                                 {
@@ -272,8 +288,7 @@ namespace PDF_editor
                                 {
                                     if (bg.ApplyToAllPages)
                                     {
-                                        // There is no gfx.Dispose() before this loop, unlike the
-                                        // fit and stretch branch.
+                                        gfx.Dispose();
                                         for (int j2 = 0; j2 < Document.Pages.Count; j2++)
                                         {
                                             gfx = XGraphics.FromPdfPage(Document.Pages[j2]);
@@ -296,6 +311,7 @@ namespace PDF_editor
                                             }
                                             gfx.Dispose();
                                         }
+                                        gfx = XGraphics.FromPdfPage(pdfPage); // the loop leaves gfx disposed; later objects of page i need one
                                     }
                                     else
                                     {
@@ -454,6 +470,7 @@ namespace PDF_editor
                         {
                             gfx.DrawImage(xImg, img.Rectangle.Left, img.Rectangle.Top, img.Rectangle.Width, img.Rectangle.Height);
                         }
+                        xImg.Dispose();
                     }
 
                     if (Pages[i].Objects[j].Type == PageObjects.Object.ObjectType.Link)
@@ -602,8 +619,8 @@ namespace PDF_editor
         }
 
         /// <summary>
-        /// After the save, the working copy moves to a path derived from the new name. The old
-        /// working copy stays on disk.
+        /// After the save, the working copy moves to a new path derived from the new name. The old
+        /// working copy stays on disk, and stays the working copy if the copy to the new path fails.
         /// </summary>
         public void SaveAs(string NewFileName)
         {
@@ -613,11 +630,12 @@ namespace PDF_editor
             FileName = NewFileName;
             FileInfo fInfo = new FileInfo(FileName);
             ShortFileName = fInfo.Name;
-            tmpFileName = string.Format("{0}\\PDFEDITOR\\__{1}", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ShortFileName);
+            string NewTmpFileName = string.Format("{0}\\PDFEDITOR\\__{1}_{2}", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Guid.NewGuid().ToString("N"), ShortFileName);
 
             try
             {
-                File.Copy(FileName, tmpFileName, true);
+                File.Copy(FileName, NewTmpFileName, true);
+                tmpFileName = NewTmpFileName;
             }
             catch (Exception ex)
             {
@@ -772,8 +790,12 @@ namespace PDF_editor
         public void SwapPages(int FromNbrPage, int ToNbrPage)
         {
             PdfPage Ppg = Document.Pages[FromNbrPage];
-            // Only Document is reordered, so the page objects in Pages stay at their old indices.
+            // The page is taken out and put in again at ToNbrPage, and its objects in Pages go
+            // with it, so the two lists stay matched by index.
             Document.Pages.MovePage(FromNbrPage, ToNbrPage);
+            ExtendedPdfPage ExtPpg = Pages[FromNbrPage];
+            Pages.RemoveAt(FromNbrPage);
+            Pages.Insert(ToNbrPage, ExtPpg);
             Document.Save(tmpFileName);
             this.Update();
 
@@ -983,10 +1005,8 @@ namespace PDF_editor
         }
 
         /// <summary>
-        /// A token matches only when it is two characters long, sits just before the newest
-        /// character, and has whitespace on both sides, such as " Td\n". A one-character token in
-        /// the list ends the check at once with false, so in { "'", "T*", "\"" } the T* is never
-        /// reached.
+        /// A token matches only when it sits just before the newest character and has whitespace
+        /// on both sides, such as " Td\n" or " '\n".
         /// </summary>
         private bool CheckToken(string[] tokens, char[] recent)
         {
@@ -1008,7 +1028,16 @@ namespace PDF_editor
                 }
                 else
                 {
-                    return false;
+                    if ((recent[_numberOfCharsToKeep - 2] == token[0]) &&
+                        ((recent[_numberOfCharsToKeep - 1] == ' ') ||
+                        (recent[_numberOfCharsToKeep - 1] == 0x0d) ||
+                        (recent[_numberOfCharsToKeep - 1] == 0x0a)) &&
+                        ((recent[_numberOfCharsToKeep - 3] == ' ') ||
+                        (recent[_numberOfCharsToKeep - 3] == 0x0d) ||
+                        (recent[_numberOfCharsToKeep - 3] == 0x0a)))
+                    {
+                        return true;
+                    }
                 }
             }
             return false;

@@ -76,7 +76,8 @@ namespace PDF_editor
                         g.DrawImage(img, (ThumbnailSize - img.Width) / 2, (ThumbnailSize - img.Height) / 2);
                         // The frame is one pixel smaller than the image so that its right and
                         // bottom edges stay inside it.
-                        g.DrawRectangle(new Pen(new SolidBrush(Color.Black)), new System.Drawing.Rectangle((ThumbnailSize - img.Width) / 2, (ThumbnailSize - img.Height) / 2, img.Width - 1, img.Height - 1));
+                        g.DrawRectangle(Pens.Black, new System.Drawing.Rectangle((ThumbnailSize - img.Width) / 2, (ThumbnailSize - img.Height) / 2, img.Width - 1, img.Height - 1));
+                        g.Dispose();
                         img.Dispose();
 
                         bitmaps.Add(bmp);
@@ -141,6 +142,8 @@ namespace PDF_editor
                         bmp = new Bitmap(w, h);
                         Graphics g = Graphics.FromImage(bmp);
                         g.DrawImage(img, 0, 0);
+                        g.Dispose();
+                        img.Dispose();
                     }
                 }
             }
@@ -187,6 +190,8 @@ namespace PDF_editor
             {
                 objectResult.Add(new RectangleF(chunk.rect.GetLeft(), chunk.rect.GetTop(), chunk.rect.GetWidth(), chunk.rect.GetHeight()));
             }
+            pdfDocument.Close();
+            pdfReader.Close();
             return objectResult;
         }
 
@@ -262,9 +267,11 @@ namespace PDF_editor
 
         /// <summary>
         /// Appends one line per object to PdfEncoding and descends into dictionaries. Step grows by
-        /// two spaces per nesting level.
+        /// two spaces per nesting level. Parents holds the references of the dictionaries being
+        /// listed further up, so one that links back to them, as bookmarks link to their parent and
+        /// to each other, is listed but not entered again.
         /// </summary>
-        public static void ParseBlock(ref string Step, PdfObject obj, ref string PdfEncoding)
+        public static void ParseBlock(ref string Step, PdfObject obj, ref string PdfEncoding, List<string> Parents = null)
         {
 
             PdfEncoding += Step + obj.GetIndirectReference()?.ToString() + "|" + obj.GetType().Name + "|" + obj.GetObjectType().ToString() + "|" + obj.ToString() + "\r\n";
@@ -273,13 +280,20 @@ namespace PDF_editor
             // dictionary branch.
             if (obj.GetType().Name == typeof(PdfDictionary).Name)
             {
-                // Step is passed by ref and never shortened, so the indent keeps growing across
-                // siblings as well as children.
+                string Reference = obj.GetIndirectReference()?.ToString();
+                Parents = Parents ?? new List<string>();
+                if (Reference != null && Parents.Contains(Reference))
+                    return;
+                Parents.Add(Reference);
+                // Step is passed by ref, so it is shortened again after the children, and siblings
+                // share one indent.
                 Step += "  ";
                 foreach (PdfObject p in (obj as PdfDictionary).Values())
                 {
-                    ParseBlock(ref Step, p, ref PdfEncoding);
+                    ParseBlock(ref Step, p, ref PdfEncoding, Parents);
                 }
+                Step = Step.Substring(2);
+                Parents.RemoveAt(Parents.Count - 1);
             }
             if (obj.GetType().Name == typeof(PdfStream).Name)
             {

@@ -173,6 +173,8 @@ namespace PDF_editor.Tests
             using (XGraphics G = XGraphics.FromPdfPage(Words3.AddPage()))
                 for (int i = 0; i < 3; i++)
                     G.DrawString(Words[i], new XFont("DejaVu Sans", 20), XBrushes.Black, 100, 100 + 30 * i);
+            Words3.Outlines.Add("One", Words3.Pages[0]);
+            Words3.Outlines.Add("Two", Words3.Pages[0]);
             Words3.Save(Pdf);
             var Doc = new iText.Kernel.Pdf.PdfDocument(new iText.Kernel.Pdf.PdfReader(Pdf));
             string Step = "", Text = "";
@@ -185,6 +187,16 @@ namespace PDF_editor.Tests
             Assert.Contains("|PdfStream|9|", Text);
             Assert.Contains(System.Text.RegularExpressions.Regex.Matches(Text, @"Stream=\[(.*?)\]\r\n", System.Text.RegularExpressions.RegexOptions.Singleline)
                 .Cast<System.Text.RegularExpressions.Match>(), m => m.Groups[1].Value.Contains("Hello") && m.Groups[1].Value.Contains("Turn"));
+
+            // The two bookmarks link to their parent and to each other, and the listing of the
+            // catalog, which the stand-in has no call for, still ends.
+            var Sharp = Ui.Get<PdfDocument>(Doc, "Document");
+            var Catalog = (iText.Kernel.Pdf.PdfObject)typeof(iText.Kernel.Pdf.PdfObject).GetMethod("Wrap", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                .Invoke(null, new object[] { Sharp.Internals.Catalog });
+            Step = Text = "";
+            iTextPdfHelper.ParseBlock(ref Step, Catalog, ref Text);
+            Assert.Contains("/Next ", Text);
+            Assert.Contains("/Prev ", Text);
         }
 
         static string Ffmpeg(string Folder, string Name, string Args)
@@ -317,17 +329,32 @@ namespace PDF_editor.Tests
             Doc.SaveAndUpdate();
             Assert.Equal(4, Doc.Thumbnails.Count);
             Assert.Equal(3, PdfSharp.Pdf.IO.PdfReader.Open(Doc.FileName, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import).PageCount);
+            // A file of the same name from another folder gets a working copy of its own.
+            string Twin = Path.Combine(Ui.TempFolder(), Path.GetFileName(Doc.FileName));
+            File.Copy(MakePdf(Folder), Twin);
+            new ExtendedPdfDocument(Twin).Dispose();
             Doc.Save();
             Assert.Equal(4, PdfSharp.Pdf.IO.PdfReader.Open(Doc.FileName, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import).PageCount);
             Doc.Dispose();
             Assert.Equal(0, Doc.GetPageHeight(0));
 
-            // A new document asks where to save.
+            // A new document asks where to save. Its page keeps its crop and turn, and its
+            // background, when changes are applied as the editor does, then without backgrounds.
             ExtendedPdfDocument New = new ExtendedPdfDocument("");
+            New.CropPage(0, new Rectangle(0, 0, 300, 200));
+            New.RotatePage(0);
+            New.Pages[0].Objects.Add(new PageObjects.Background
+            {
+                Type = PageObjects.Object.ObjectType.Background, BackgroundType = EditorForm.BackgroundTypes.Color, FillColor = Color.Yellow, Opacity = 1
+            });
+            New.ApplyChanges(true);
+            New.ApplyChanges(false);
             string Target = Path.Combine(Folder, "new.pdf");
             Ui.Answer(() => New.Save(), Target);
             Assert.Equal(Target, New.FileName);
-            Assert.Equal(1, PdfSharp.Pdf.IO.PdfReader.Open(Target, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import).PageCount);
+            PdfPage Saved = PdfSharp.Pdf.IO.PdfReader.Open(Target, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import).Pages[0];
+            Assert.Equal(new[] { 300.0, 200, 90 }, new[] { Saved.MediaBox.Width, Saved.MediaBox.Height, Saved.Rotate });
+            AssertColor(Color.Yellow, iTextPdfHelper.GetEditedPageImage(Target, 0), 100, 150);
         }
 
         static PageObjects.Text Text(string Str, string Formatting, bool AllPages = false)
@@ -365,6 +392,13 @@ namespace PDF_editor.Tests
             Assert.InRange(442, B[4].Y - B[4].Height, B[4].Y);
             // An all-pages text reaches the other pages.
             Assert.Equal(Words[2].Length + 1, iTextPdfHelper.GetTextBlocks(Doc.tmpFileName, 2).Count);
+
+            // A page moved to the end takes its text along.
+            ExtendedPdfDocument Moved = Open(Ui.TempFolder());
+            Moved.Pages[0].Objects.Add(Text("M", "TopLeft"));
+            Moved.SwapPages(0, 2);
+            Moved.ApplyChanges();
+            Assert.Equal(Words[0].Length + 1, iTextPdfHelper.GetTextBlocks(Moved.tmpFileName, 2).Count);
         }
 
         [Fact]
