@@ -130,8 +130,8 @@ namespace PDF_editor
 
         /// <summary>
         /// Pushes the scenario settings into the controls, then renders every page of the source
-        /// PDF into frames at output resolution. Finally it builds the two timelines. InitMode
-        /// stays set until the end so the control writes do not trigger Save.
+        /// PDF that has no frame yet into frames at output resolution. Finally it builds the two
+        /// timelines. InitMode stays set until the end so the control writes do not trigger Save.
         /// </summary>
         public void VideoEditorForm_Shown(object sender, EventArgs e)
         {
@@ -164,7 +164,8 @@ namespace PDF_editor
 
             // Получите количество страниц в PDF-документе
             int pages = pdfDocument.GetNumberOfPages();
-            for (int pageNumber = 1; pageNumber <= pages; pageNumber++)
+            // Pages that the constructor already took from the caller's document are not added again.
+            for (int pageNumber = Scenario.Frames.Count + 1; pageNumber <= pages; pageNumber++)
             {
                 using (System.IO.MemoryStream MS = new System.IO.MemoryStream())
                 {
@@ -561,6 +562,8 @@ namespace PDF_editor
             }
 
             PDFDoc.Dispose();
+            if (Watermark != null)
+                Watermark.Dispose();
 
             // Закройте PdfDocument и PdfReader
             pdfDocument.Close();
@@ -625,9 +628,9 @@ namespace PDF_editor
                 VideoCodec VC = Scenario.GetVideoCodec();
 
                 // The raw video is written beside the target as "name_.mp4", so the final name
-                // stays free for the FFmpeg mux or the rename below. The Replace works only on the
-                // lowercase ".mp4" extension that the dialog filter supplies.
-                string VideoFileName = D.FileName.Replace(".mp4", "_.mp4");
+                // stays free for the FFmpeg mux or the rename below, whatever the case of the
+                // chosen name's extension.
+                string VideoFileName = Path.ChangeExtension(D.FileName, null) + "_.mp4";
                 string DemoImageFileName = Path.Combine(Application.StartupPath, "tmp", "demo.png");
 
                 pbVideo.Value = 0;
@@ -763,6 +766,8 @@ namespace PDF_editor
                 }
 
                 PDFDoc.Dispose();
+                if (Watermark != null)
+                    Watermark.Dispose();
 
                 // Закройте PdfDocument и PdfReader
                 pdfDocument.Close();
@@ -770,9 +775,9 @@ namespace PDF_editor
 
                 if (Scenario.AudioFrames.Count > 0)
                 {
-                    // The merged audio is written next to the chosen output with an .mp3 extension
-                    // and deleted after muxing.
-                    string AudioFileName = D.FileName.Replace(".mp4", ".mp3");
+                    // The merged audio is written next to the raw video as "name_.mp3", so that a
+                    // sound of the chosen name is not overwritten, and deleted after muxing.
+                    string AudioFileName = Path.ChangeExtension(VideoFileName, ".mp3");
                     // Merge all AUDIO FILES to ONE
                     string Options = "";
                     string Options2 = "";
@@ -796,7 +801,8 @@ namespace PDF_editor
                 }
                 else
                 {
-                    try { System.IO.File.Move(VideoFileName, D.FileName); } catch { }
+                    // A file that the user chose to replace is deleted first: Move does not overwrite.
+                    try { System.IO.File.Delete(D.FileName); System.IO.File.Move(VideoFileName, D.FileName); } catch { }
                     try { System.IO.File.Delete(VideoFileName); } catch { }
                 }
 
@@ -807,16 +813,16 @@ namespace PDF_editor
         }
 
         /// <summary>
-        /// Letterboxes a page image onto a black canvas of the output size. The longer side is
-        /// fitted first, then both sides are scaled by 2^Scale, the frame's own image scale, and the
-        /// result is centred.
+        /// Letterboxes a page image onto a black canvas of the output size. The image is fitted
+        /// whole, to the width if it is wider in shape than the canvas and else to the height, then
+        /// both sides are scaled by 2^Scale, the frame's own image scale, and the result is centred.
         /// </summary>
         private Bitmap BuildFrame(ref Bitmap PageImage, Size ScreenSize, int Scale)
         {
             Bitmap Result = new Bitmap(ScreenSize.Width, ScreenSize.Height);
             using (Graphics G = Graphics.FromImage(Result))
             {
-                G.FillRectangle(new SolidBrush(Color.Black), new Rectangle(0, 0, Result.Width, Result.Height));
+                G.FillRectangle(Brushes.Black, new Rectangle(0, 0, Result.Width, Result.Height));
                 // Вычисление новых размеров и координат для отображения страницы PDF на видео
                 int newWidth;
                 int newHeight;
@@ -824,8 +830,9 @@ namespace PDF_editor
 
 
                 // Example: a 1600x900 image on a 1280x720 screen gives newWidth 1280 and newHeight
-                // round(1280 / 1.778) = 720.
-                if (PageImage.Width > PageImage.Height)
+                // round(1280 / 1.778) = 720, and a 1280x989 one gives newHeight 720 and newWidth
+                // round(720 * 1.294) = 932.
+                if (aspectRatio > (float)ScreenSize.Width / ScreenSize.Height)
                 {
                     newWidth = ScreenSize.Width;
                     newHeight = (int)Math.Round((double)(newWidth / aspectRatio));
@@ -1293,7 +1300,9 @@ namespace PDF_editor
             // temporary files, and then recreated empty before the application exits.
             System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "//PDFEDITOR//");
 
-            di.Delete(true);
+            // A folder that is gone, or a file still open elsewhere, such as a preview in a player,
+            // leaves what cannot be deleted; closing goes on.
+            try { di.Delete(true); } catch { }
             System.IO.Directory.CreateDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "//PDFEDITOR//");
             Application.Exit();
         }

@@ -11,7 +11,8 @@ namespace PDF_editor.VideoProject
         /// <summary>
         /// Runs ffmpeg.exe from the ffmpeg folder beside the executable. Cmd is passed as the raw
         /// argument string, so the caller must quote paths containing spaces. The call blocks until
-        /// the process exits, and no window is shown.
+        /// the process exits, and no window is shown. Its output is read to the end before the
+        /// wait, so that ffmpeg never stalls on a full pipe.
         /// </summary>
         public static void Run(string Cmd)
         {
@@ -25,8 +26,8 @@ namespace PDF_editor.VideoProject
                 Command.StartInfo.FileName = FFMPEG_TOOL;
                 Command.StartInfo.Arguments = Cmd;
                 Command.Start();
-                Command.WaitForExit();
                 StdOut = Command.StandardOutput.ReadToEnd();
+                Command.WaitForExit();
             }
         }
     }
@@ -47,17 +48,19 @@ namespace PDF_editor.VideoProject
         /// </summary>
         public void LoadSamples()
         {
-            AudioFileReader Reader = new AudioFileReader(AudioFileName);
-            WaveChannel32 Stream = new WaveChannel32(Reader);
-            SampleRate = Reader.WaveFormat.SampleRate;
-            int BytesSize = Convert.ToInt32(Stream.Length);
-            AudioData = new byte[Stream.Length];
-            Data = new float[Stream.Length / 4];
-            int read = Stream.Read(AudioData, 0, BytesSize);
-
-            for (int i = 0; i < read / 4; i++)
+            using (AudioFileReader Reader = new AudioFileReader(AudioFileName))
+            using (WaveChannel32 Stream = new WaveChannel32(Reader))
             {
-                Data[i] = BitConverter.ToSingle(AudioData, i * 4);
+                SampleRate = Reader.WaveFormat.SampleRate;
+                int BytesSize = Convert.ToInt32(Stream.Length);
+                AudioData = new byte[Stream.Length];
+                Data = new float[Stream.Length / 4];
+                int read = Stream.Read(AudioData, 0, BytesSize);
+
+                for (int i = 0; i < read / 4; i++)
+                {
+                    Data[i] = BitConverter.ToSingle(AudioData, i * 4);
+                }
             }
         }
     }

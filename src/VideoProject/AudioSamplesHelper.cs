@@ -11,19 +11,20 @@ namespace PDF_editor.VideoProject
         /// </summary>
         public static float[] GetData(string FileName)
         {
-            Mp3FileReader Reader = new Mp3FileReader(FileName);
-            WaveChannel32 Stream = new WaveChannel32(Reader);
-
-            int BytesSize = Convert.ToInt32(Stream.Length);
-            byte[] bytes = new byte[Stream.Length];
-            float[] floats = new float[Stream.Length / 4];
-            int read = Stream.Read(bytes, 0, BytesSize);
-
-            for (int i = 0; i < read / 4; i++)
+            using (Mp3FileReader Reader = new Mp3FileReader(FileName))
+            using (WaveChannel32 Stream = new WaveChannel32(Reader))
             {
-                floats[i] = BitConverter.ToSingle(bytes, i * 4);
+                int BytesSize = Convert.ToInt32(Stream.Length);
+                byte[] bytes = new byte[Stream.Length];
+                float[] floats = new float[Stream.Length / 4];
+                int read = Stream.Read(bytes, 0, BytesSize);
+
+                for (int i = 0; i < read / 4; i++)
+                {
+                    floats[i] = BitConverter.ToSingle(bytes, i * 4);
+                }
+                return floats;
             }
-            return floats;
         }
     }
 }

@@ -32,12 +32,12 @@ namespace PDF_editor.VideoProject
             ImageConverter converter = new ImageConverter();
             return (byte[])converter.ConvertTo(image, typeof(byte[]));
         }
+        /// <summary>
+        /// GDI+ reads the stream for as long as the image lives, so the stream is left open with it.
+        /// </summary>
         public static Image byteArrayToImage(byte[] bytesArr)
         {
-            using (MemoryStream memstr = new MemoryStream(bytesArr))
-            {
-                return System.Drawing.Image.FromStream(memstr);
-            }
+            return System.Drawing.Image.FromStream(new MemoryStream(bytesArr));
         }
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace PDF_editor.VideoProject
             //fill gray image with black color
             using (Graphics graph = Graphics.FromImage(gray))
             {
-                graph.FillRectangle(new SolidBrush(System.Drawing.Color.Black), new Rectangle(0, 0, SourceImage.Width, SourceImage.Height));
+                graph.FillRectangle(Brushes.Black, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height));
 
                 // Overlay alpha falls linearly from 1 at frame 0 to 0 at frame FPS. For example,
                 // FPS 25 and frame 10 give 0.6, so the page shows through at 40 percent.
@@ -124,6 +124,7 @@ namespace PDF_editor.VideoProject
 
             gray.Dispose();
             gray = null;
+            ia.Dispose();
 
             return res_;
         }
@@ -146,7 +147,7 @@ namespace PDF_editor.VideoProject
 
             using (Graphics graph = Graphics.FromImage(gray))
             {
-                graph.FillRectangle(new SolidBrush(System.Drawing.Color.White), new Rectangle(0, 0, SourceImage.Width, SourceImage.Height));
+                graph.FillRectangle(Brushes.White, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height));
 
                 // Same ramp as Fade In Black, but toward white.
                 float OpacityData = 1 - (FrameNbr * 1.0f / FPS);
@@ -164,6 +165,7 @@ namespace PDF_editor.VideoProject
 
             gray.Dispose();
             gray = null;
+            ia.Dispose();
 
             return res_;
         }
@@ -188,7 +190,7 @@ namespace PDF_editor.VideoProject
 
             using (Graphics graph = Graphics.FromImage(gray))
             {
-                graph.FillRectangle(new SolidBrush(System.Drawing.Color.Black), new Rectangle(0, 0, SourceImage.Width, SourceImage.Height));
+                graph.FillRectangle(Brushes.Black, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height));
 
                 // Overlay alpha rises as the end nears. For example, 100 frames with FPS 25 at
                 // frame 90 leave 10 frames and give 0.6.
@@ -207,6 +209,7 @@ namespace PDF_editor.VideoProject
 
             gray.Dispose();
             gray = null;
+            ia.Dispose();
 
             return res_;
         }
@@ -229,7 +232,7 @@ namespace PDF_editor.VideoProject
 
             using (Graphics graph = Graphics.FromImage(gray))
             {
-                graph.FillRectangle(new SolidBrush(System.Drawing.Color.White), new Rectangle(0, 0, SourceImage.Width, SourceImage.Height));
+                graph.FillRectangle(Brushes.White, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height));
 
                 float OpacityData = 1 - ((TotalFramesCount - FrameNbr) * 1.0f / FPS);
                 cm.Matrix33 = OpacityData;
@@ -246,6 +249,7 @@ namespace PDF_editor.VideoProject
 
             gray.Dispose();
             gray = null;
+            ia.Dispose();
 
             return res_;
         }
@@ -283,6 +287,7 @@ namespace PDF_editor.VideoProject
                 // elsewhere.
                 graph.SetClip(path);
                 graph.DrawImage(SourceImage, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height), 0, 0, SourceImage.Width, SourceImage.Height, GraphicsUnit.Pixel);
+                path.Dispose();
             }
 
             return black;
@@ -316,6 +321,7 @@ namespace PDF_editor.VideoProject
                 path.AddEllipse((SourceImage.Width - Dim) / 2, (SourceImage.Height - Dim) / 2, Dim, Dim);
                 graph.SetClip(path);
                 graph.DrawImage(SourceImage, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height), 0, 0, SourceImage.Width, SourceImage.Height, GraphicsUnit.Pixel);
+                path.Dispose();
             }
 
             return black;
@@ -395,7 +401,7 @@ namespace PDF_editor.VideoProject
             Bitmap res_ = new Bitmap(SourceImage.Width, SourceImage.Height);
             using (Graphics graph = Graphics.FromImage(res_))
             {
-                graph.FillRectangle(new SolidBrush(System.Drawing.Color.Black), new Rectangle(0, 0, SourceImage.Width, SourceImage.Height));
+                graph.FillRectangle(Brushes.Black, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height));
                 // Fraction of the height revealed, 0 at frame 0 and 1 at frame FPS.
                 float ElData = FrameNbr * 1.0f / FPS;
 
@@ -440,7 +446,7 @@ namespace PDF_editor.VideoProject
             Bitmap res_ = new Bitmap(SourceImage.Width, SourceImage.Height);
             using (Graphics graph = Graphics.FromImage(res_))
             {
-                graph.FillRectangle(new SolidBrush(System.Drawing.Color.Black), new Rectangle(0, 0, SourceImage.Width, SourceImage.Height));
+                graph.FillRectangle(Brushes.Black, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height));
                 // The revealed fraction shrinks as the remaining frames run out.
                 float ElData = (TotalFramesCount - FrameNbr) * 1.0f / FPS;
 
@@ -500,6 +506,7 @@ namespace PDF_editor.VideoProject
                         graph.DrawImage(Watermark, new Rectangle((SourceImage.Width - Watermark.Width) / 2, (SourceImage.Height - Watermark.Height) / 2, Watermark.Width, Watermark.Height), 0, 0, Watermark.Width, Watermark.Height, GraphicsUnit.Pixel, ia);
                         break;
                 }
+                ia.Dispose();
             }
 
             return BWImage;

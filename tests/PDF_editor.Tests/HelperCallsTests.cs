@@ -215,6 +215,8 @@ namespace PDF_editor.Tests
             Assert.InRange(Crossings(Samples, 44100), 870, 890);
             // ffmpeg mixes the mono sine of amplitude 1/8 into both channels at 1/8 / sqrt 2.
             Assert.InRange(Samples.Max(), 0.08f, 0.09f);
+            // The file is let go: it can be written again.
+            File.OpenWrite(Mp3).Dispose();
         }
 
         [Fact]
@@ -233,6 +235,9 @@ namespace PDF_editor.Tests
             Assert.InRange(Crossings(Wav.Data, 22050), 870, 890);
             Assert.InRange(Crossings(Mp3.Data, 44100), 870, 890);
             Assert.InRange(Wav.Data.Max(), 0.12f, 0.13f);
+            // Both files are let go: they can be written again.
+            File.OpenWrite(Wav.AudioFileName).Dispose();
+            File.OpenWrite(Mp3.AudioFileName).Dispose();
         }
 
         /// <summary>A white 200x100 image with a red top-left quarter.</summary>

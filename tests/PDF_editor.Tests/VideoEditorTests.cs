@@ -102,6 +102,13 @@ namespace PDF_editor.Tests
             Color P1 = S.Frames[0].Image.GetPixel(100, 100), P2 = S.Frames[1].Image.GetPixel(100, 100);
             Assert.True(P1.B > 150 && P1.R < 100, P1.ToString());
             Assert.True(P2.R > 150 && P2.B < 100, P2.ToString());
+
+            // Started with the editor's document, it takes each page once, from its thumbnails.
+            ExtendedPdfDocument Doc = new ExtendedPdfDocument(Env.SourcePdf);
+            VideoEditorForm FromDoc = new VideoEditorForm(Env.SourcePdf, ref Doc);
+            FromDoc.VideoEditorForm_Shown(FromDoc, EventArgs.Empty);
+            Assert.Equal(3, ScenarioOf(FromDoc).Frames.Count);
+            Assert.Equal(15000, ScenarioOf(FromDoc).TotalDuration);
         }
 
         [Fact]
@@ -317,17 +324,22 @@ namespace PDF_editor.Tests
             S.Frames[1].Scale = -2;
             // The first is turned right: its page is rendered again and turned with it.
             Ui.Click(Form, "btnRotateRight_Click");
-            Ui.Click(Form, "btnAddAudioFrame_Click", MakeMp3(6));
-            string Video = Path.Combine(Ui.TempFolder(), "video.mp4");
+            string Mp3 = MakeMp3(6);
+            Ui.Click(Form, "btnAddAudioFrame_Click", Mp3);
+            // The video goes beside its sound, under the same name.
+            string Video = Path.ChangeExtension(Mp3, ".mp4");
 
             Assert.Equal(new[] { "Video Completed!" }, Ui.Click(Form, "btnBuild_Click", Video, "OK"));
-            // 3 pages of 2 s at 25 frames a second, and the sound.
+            // 3 pages of 2 s at 25 frames a second, and the sound, which is kept.
             Assert.StartsWith("video,1280,720,150;audio,", Probe(Video));
+            Assert.True(File.Exists(Mp3));
             using (Bitmap B = Still(Video, 1))
             {
-                // The blue header bar of page 1 stands upright on the right.
-                Color C = B.GetPixel(1066, 360);
+                // The turned page, 792x612, fits the height: 932x720 between black bars, the blue
+                // header bar of page 1 upright on its right.
+                Color C = B.GetPixel(950, 360);
                 Assert.True(C.B > 150 && C.R < 100, C.ToString());
+                Assert.True(B.GetPixel(100, 360).GetBrightness() < 0.1);
             }
             using (Bitmap B = Still(Video, 3))
             {
@@ -335,6 +347,18 @@ namespace PDF_editor.Tests
                 Assert.True(B.GetPixel(640, 200).GetBrightness() < 0.1);
                 Assert.True(B.GetPixel(640, 400).GetBrightness() > 0.9);
             }
+
+            // Built again without the sound to the same file; the dialog's question whether to
+            // replace it is answered Yes.
+            S.AudioFrames.Clear();
+            Assert.Equal(new[] { "Video Completed!" }, Ui.Click(Form, "btnBuild_Click", Video, "Yes", "OK").Skip(1));
+            Assert.Equal("video,1280,720,150", Probe(Video));
+            // A name with its extension in capitals is written too.
+            string Upper = Path.Combine(Ui.TempFolder(), "VIDEO.MP4");
+            Ui.Click(Form, "btnBuild_Click", Upper, "OK");
+            Assert.Equal("video,1280,720,150", Probe(Upper));
+            // ffmpeg's output is read while it runs, so a run that writes more than a pipe holds ends.
+            Assert.True(System.Threading.Tasks.Task.Run(() => FFMPEG.Run("-v error -f lavfi -i sine=duration=5 -f wav -")).Wait(60000));
         }
 
         [Fact]
@@ -357,7 +381,7 @@ namespace PDF_editor.Tests
 
             string Video = Directory.GetFiles(Folder, "*.mp4").Single(f => File.GetLastWriteTime(f) >= Start.AddSeconds(-1));
             // 6 of the 8 frames, of 10 video frames each. The first, turned right, and the second,
-            // turned in the PDF, are as wide as the video.
+            // turned in the PDF, fit the video's height.
             Assert.Equal("video,1280,720,60", Probe(Video));
             using (Bitmap B = Still(Video, 0.2))
                 Assert.True(B.GetPixel(200, 360).GetBrightness() > 0.9);
@@ -393,15 +417,16 @@ namespace PDF_editor.Tests
             Assert.Equal(2, L.AudioFrames[0].Duration);
             Assert.Same(L, Ui.Get<Scenario>(Ui.Get<AudioTimeline>(Other, "AudioTimeLine"), "Scenario"));
 
-            // Its video shows the pages of its own PDF: page 1 turned left, its bar on the left
-            // edge, then the turned page 2 as wide as the video.
+            // Its video shows the pages of its own PDF, each 1018x720 from x 131: page 1 turned
+            // left, its bar on its left edge, then the turned page 2, its bar 150 points from its
+            // right edge.
             L.Frames.ForEach(F => F.Duration = 400);
             string Video = Path.Combine(Ui.TempFolder(), "project.mp4");
             Ui.Click(Other, "btnBuild_Click", Video, "OK");
             using (Bitmap B = Still(Video, 0.2))
-                Assert.True(B.GetPixel(30, 360).GetBrightness() < 0.1 && B.GetPixel(200, 360).GetBrightness() > 0.9);
+                Assert.True(B.GetPixel(160, 360).GetBrightness() < 0.1 && B.GetPixel(250, 360).GetBrightness() > 0.9);
             using (Bitmap B = Still(Video, 0.6))
-                Assert.True(B.GetPixel(200, 360).GetBrightness() > 0.9 && B.GetPixel(1090, 360).GetBrightness() < 0.1);
+                Assert.True(B.GetPixel(200, 360).GetBrightness() > 0.9 && B.GetPixel(1000, 360).GetBrightness() < 0.1);
         }
 
         [Fact]
@@ -437,6 +462,12 @@ namespace PDF_editor.Tests
 
             Assert.True(Directory.Exists(Folder));
             Assert.Empty(Directory.GetFileSystemEntries(Folder));
+
+            // A working folder that is gone is made again.
+            Directory.Delete(Folder);
+            Ui.Call(Open(), "VideoEditorForm_FormClosing", null, new FormClosingEventArgs(CloseReason.UserClosing, false));
+            Application.DoEvents();
+            Assert.True(Directory.Exists(Folder));
         }
     }
 }
