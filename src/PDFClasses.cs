@@ -167,17 +167,24 @@ namespace PDF_editor
                 // the two lists have gone out of step.
                 PdfPage pdfPage = Document.Pages[i];
                 XGraphics gfx = XGraphics.FromPdfPage(pdfPage);
+                // PDFsharp places its drawing space by the MediaBox's size alone, so a MediaBox
+                // that a crop moved off the origin is followed here.
+                gfx.TranslateTransform(pdfPage.MediaBox.X1, -pdfPage.MediaBox.Y1);
+                // This page as shown, which its own backgrounds fill.
+                XRect PageRect = pdfPage.Rotate % 180 != 0 ? new XRect(0, 0, pdfPage.Height, pdfPage.Width) : new XRect(0, 0, pdfPage.Width, pdfPage.Height);
 
-                if (pdfPage.Orientation == PdfSharp.PageOrientation.Landscape)
+                if (pdfPage.Rotate % 180 != 0)
                 {
-                    // Landscape pages get a rotation of Rotate - 180 about the centre, then a
-                    // shift. The shift is half of (width - height) in both x and y, with opposite
-                    // signs. For example, 842 x 595 gives 123.5, so the translation is (123.5,
-                    // -123.5).
+                    // Pages turned a quarter get a rotation of Rotate - 180 about the centre, then
+                    // a shift, so that the objects, placed on the page as shown, land there. The
+                    // shift is half of (width - height) in both x and y, with opposite signs. For
+                    // example, 842 x 595 gives 123.5, so the translation is (123.5, -123.5).
                     gfx.RotateAtTransform(pdfPage.Rotate - 180, new XPoint(pdfPage.Width / 2, pdfPage.Height / 2));
                     double tempRotate = (pdfPage.Width - pdfPage.Height) / 2;
                     gfx.TranslateTransform(tempRotate, -tempRotate);
                 }
+                // Kept for the graphics that are made again for this page after an all-pages object.
+                XMatrix PageTransform = gfx.Transform;
 
                 if (SaveBackground)
                 {
@@ -248,12 +255,12 @@ namespace PDF_editor
                                             }
                                             gfx.Dispose();
                                         }
-                                        gfx = XGraphics.FromPdfPage(pdfPage); // the loop leaves gfx disposed; later objects of page i need one
+                                        gfx = XGraphics.FromPdfPage(pdfPage); gfx.MultiplyTransform(PageTransform); // the loop leaves gfx disposed; later objects of page i need one, set up as before
                                     }
                                     else
                                     {
 
-                                        XRect rect = Document.Pages[i].MediaBox.ToXRect();
+                                        XRect rect = PageRect;
                                         if (bg.PositionIndex == 0)
                                         {
                                             if (rect.Width > rect.Height)
@@ -311,11 +318,11 @@ namespace PDF_editor
                                             }
                                             gfx.Dispose();
                                         }
-                                        gfx = XGraphics.FromPdfPage(pdfPage); // the loop leaves gfx disposed; later objects of page i need one
+                                        gfx = XGraphics.FromPdfPage(pdfPage); gfx.MultiplyTransform(PageTransform); // the loop leaves gfx disposed; later objects of page i need one, set up as before
                                     }
                                     else
                                     {
-                                        XRect rect = Document.Pages[i].MediaBox.ToXRect();
+                                        XRect rect = PageRect;
                                         int x_tiles_count = (int)Math.Round(rect.Width) / img.PixelWidth;
                                         if ((int)Math.Round(rect.Width) % img.PixelWidth > 0) x_tiles_count++;
                                         int y_tiles_count = (int)Math.Round(rect.Height) / img.PixelHeight;
@@ -352,11 +359,11 @@ namespace PDF_editor
                                         gfx.DrawRectangle(brush, rect);
                                         gfx.Dispose();
                                     }
-                                    gfx = XGraphics.FromPdfPage(pdfPage); // the loop leaves gfx disposed; later objects of page i need one
+                                    gfx = XGraphics.FromPdfPage(pdfPage); gfx.MultiplyTransform(PageTransform); // the loop leaves gfx disposed; later objects of page i need one, set up as before
                                 }
                                 else
                                 {
-                                    XRect rect = Document.Pages[i].MediaBox.ToXRect();
+                                    XRect rect = PageRect;
                                     XSolidBrush brush = new XSolidBrush(XColor.FromArgb((int)Math.Round(255 * bg.Opacity), bg.FillColor.R, bg.FillColor.G, bg.FillColor.B));
                                     gfx.DrawRectangle(brush, rect);
                                 }
@@ -438,7 +445,7 @@ namespace PDF_editor
                                 }
                                 gfx.Dispose();
                             }
-                            gfx = XGraphics.FromPdfPage(pdfPage); // the loop leaves gfx disposed; later objects of page i need one
+                            gfx = XGraphics.FromPdfPage(pdfPage); gfx.MultiplyTransform(PageTransform); // the loop leaves gfx disposed; later objects of page i need one, set up as before
                         }
                         else
                         {
@@ -464,7 +471,7 @@ namespace PDF_editor
                                 gfx.DrawImage(xImg, img.Rectangle.Left, img.Rectangle.Top, img.Rectangle.Width, img.Rectangle.Height);
                                 gfx.Dispose();
                             }
-                            gfx = XGraphics.FromPdfPage(pdfPage); // the loop leaves gfx disposed; later objects of page i need one
+                            gfx = XGraphics.FromPdfPage(pdfPage); gfx.MultiplyTransform(PageTransform); // the loop leaves gfx disposed; later objects of page i need one, set up as before
                         }
                         else
                         {

@@ -404,6 +404,18 @@ namespace PDF_editor.Tests
             Moved.SwapPages(0, 2);
             Moved.ApplyChanges();
             Assert.Equal(Words[0].Length + 1, iTextPdfHelper.GetTextBlocks(Moved.tmpFileName, 2).Count);
+
+            // On a page cropped wide and on a turned page the text lands where it stands on the
+            // page as shown: the crop's corner is at (50, 692) in user space, and the turned page
+            // shows user space's left edge at its top.
+            ExtendedPdfDocument Shown = Open(Ui.TempFolder());
+            Shown.CropPage(1, new Rectangle(50, 100, 500, 300));
+            Shown.Pages[1].Objects.Add(Text("C", "TopLeft"));
+            Shown.Pages[2].Objects.Add(Text("T", "TopLeft"));
+            Shown.ApplyChanges();
+            RectangleF C = iTextPdfHelper.GetTextBlocks(Shown.tmpFileName, 1).Last(), T = iTextPdfHelper.GetTextBlocks(Shown.tmpFileName, 2).Last();
+            Assert.Equal(new[] { 150, 392 }, new[] { (int)Math.Round(C.X), (int)Math.Round(C.Y) });
+            Assert.Equal(new[] { 300, 100 }, new[] { (int)Math.Round(T.X + T.Width), (int)Math.Round(T.Y - T.Height) });
         }
 
         [Fact]
