@@ -564,6 +564,8 @@ namespace PDF_editor
             PDFDoc.Dispose();
             if (Watermark != null)
                 Watermark.Dispose();
+            if (DemoImage != null)
+                DemoImage.Dispose();
 
             // Закройте PdfDocument и PdfReader
             pdfDocument.Close();
@@ -768,6 +770,8 @@ namespace PDF_editor
                 PDFDoc.Dispose();
                 if (Watermark != null)
                     Watermark.Dispose();
+                if (DemoImage != null)
+                    DemoImage.Dispose();
 
                 // Закройте PdfDocument и PdfReader
                 pdfDocument.Close();
