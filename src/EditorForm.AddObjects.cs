@@ -85,9 +85,9 @@ namespace PDF_editor
             WindowState = FormWindowState.Maximized;
             // An index of -1 means no page was chosen before the form appeared. The first
             // thumbnail is then selected, which needs at least one thumbnail to exist.
-            int maxPageIndex = CurrentPageIndex;
+            int currentPageIndex = CurrentPageIndex;
             DisplayPagesPreview();
-            if (maxPageIndex == -1)
+            if (currentPageIndex == -1)
             {
                 CurrentPageIndex = 0;
                 lvThumbnails.Items[CurrentPageIndex].Selected = true;
@@ -178,7 +178,7 @@ namespace PDF_editor
             PdfDoc.ApplyChanges(true);
             // The index is saved before DisplayPages and DisplayPagesPreview run, so the thumbnail
             // selected again afterwards is the page that was just edited.
-            int maxPageIndex = CurrentPageIndex;
+            int currentPageIndex = CurrentPageIndex;
 
             // clear all resources
             if (BackgroundPreview != null)
@@ -189,7 +189,7 @@ namespace PDF_editor
             panelEditPage.Invalidate();
             DisplayPages();
             DisplayPagesPreview();
-            lvThumbnails.Items[maxPageIndex].Selected = true;
+            lvThumbnails.Items[currentPageIndex].Selected = true;
 
             btnAddBackgroundApply.Visible = false;
             btnAddBackgroundCancel.Visible = false;
@@ -292,7 +292,6 @@ namespace PDF_editor
             btn.StateCommon.Back.Image = Properties.Resources.apply_icon;
             btn.StateCommon.Back.ImageStyle = PaletteImageStyle.TileFlipXY;
             panelEditPage.Invalidate();
-            return;
         }
 
         private void btnAddText_Click(object sender, EventArgs e)
@@ -379,7 +378,7 @@ namespace PDF_editor
 
             PdfDoc.Pages[CurrentPageIndex].Objects.Add(item);
             PdfDoc.ApplyChanges(true);
-            int maxPageIndex = CurrentPageIndex;
+            int currentPageIndex = CurrentPageIndex;
 
             // Only the width is zeroed to drop the pending box; X, Y and Height keep their old
             // values.
@@ -389,7 +388,7 @@ namespace PDF_editor
             panelEditPage.Invalidate();
             DisplayPages();
             DisplayPagesPreview();
-            lvThumbnails.Items[maxPageIndex].Selected = true;
+            lvThumbnails.Items[currentPageIndex].Selected = true;
 
             PdfDoc.ApplyChanges(false);
             CurrentPageImage = iTextPdfHelper.GetEditedPageImage(PdfDoc.tmpFileName, CurrentPageIndex);  
@@ -404,7 +403,7 @@ namespace PDF_editor
             btnAddTextApply.Visible = false;
             btnAddTextCancel.Visible = false;
 
-            int maxPageIndex = CurrentPageIndex;
+            int currentPageIndex = CurrentPageIndex;
 
             NewTextRect.Width = 0;
             SelectedObject = null;
@@ -412,7 +411,7 @@ namespace PDF_editor
             panelEditPage.Invalidate();
             DisplayPages();
             DisplayPagesPreview();
-            lvThumbnails.Items[maxPageIndex].Selected = true;
+            lvThumbnails.Items[currentPageIndex].Selected = true;
         }
 
         private void cbFont_SelectedIndexChanged(object sender, EventArgs e)
@@ -533,7 +532,7 @@ namespace PDF_editor
 
             PdfDoc.Pages[CurrentPageIndex].Objects.Add(item);
             PdfDoc.ApplyChanges(true);
-            int maxPageIndex = CurrentPageIndex;
+            int currentPageIndex = CurrentPageIndex;
 
             NewImageFileName = "";
             // Disposing releases the file that the Bitmap keeps open.
@@ -544,7 +543,7 @@ namespace PDF_editor
             panelEditPage.Invalidate();
             DisplayPages();
             DisplayPagesPreview();
-            lvThumbnails.Items[maxPageIndex].Selected = true;
+            lvThumbnails.Items[currentPageIndex].Selected = true;
 
             PdfDoc.ApplyChanges(false);
             CurrentPageImage = iTextPdfHelper.GetEditedPageImage(PdfDoc.tmpFileName, CurrentPageIndex);  
@@ -555,7 +554,7 @@ namespace PDF_editor
             btnAddImageApply.Visible = false;
             btnAddImageCancel.Visible = false;
 
-            int maxPageIndex = CurrentPageIndex;
+            int currentPageIndex = CurrentPageIndex;
 
             NewImageFileName = "";
             NewImagePreview.Dispose();
@@ -565,7 +564,7 @@ namespace PDF_editor
             panelEditPage.Invalidate();
             DisplayPages();
             DisplayPagesPreview();
-            lvThumbnails.Items[maxPageIndex].Selected = true;
+            lvThumbnails.Items[currentPageIndex].Selected = true;
         }
 
         #endregion
@@ -663,10 +662,10 @@ namespace PDF_editor
             SelectedObject = null;
             panelEditPage.Invalidate();
 
-            int maxPageIndex = CurrentPageIndex;
+            int currentPageIndex = CurrentPageIndex;
             DisplayPages();
             DisplayPagesPreview();
-            lvThumbnails.Items[maxPageIndex].Selected = true;
+            lvThumbnails.Items[currentPageIndex].Selected = true;
 
 
             PdfDoc.ApplyChanges(false);
@@ -684,10 +683,10 @@ namespace PDF_editor
 
             panelEditPage.Invalidate();
 
-            int maxPageIndex = CurrentPageIndex;
+            int currentPageIndex = CurrentPageIndex;
             DisplayPages();
             DisplayPagesPreview();
-            lvThumbnails.Items[maxPageIndex].Selected = true;
+            lvThumbnails.Items[currentPageIndex].Selected = true;
         }
 
         #endregion
@@ -758,7 +757,7 @@ namespace PDF_editor
 
             PdfDoc.Pages[CurrentPageIndex].Objects.Add(item);
             PdfDoc.ApplyChanges(true);
-            int maxPageIndex = CurrentPageIndex;
+            int currentPageIndex = CurrentPageIndex;
 
             NewFigureRect.Width = 0;
             btnAddFigureApply.Visible = false;
@@ -768,7 +767,7 @@ namespace PDF_editor
             panelEditPage.Invalidate();
             DisplayPages();
             DisplayPagesPreview();
-            lvThumbnails.Items[maxPageIndex].Selected = true;
+            lvThumbnails.Items[currentPageIndex].Selected = true;
 
             PdfDoc.ApplyChanges(false);
             CurrentPageImage = iTextPdfHelper.GetEditedPageImage(PdfDoc.tmpFileName, CurrentPageIndex);  
@@ -779,7 +778,7 @@ namespace PDF_editor
             btnAddFigureApply.Visible = false;
             btnAddFigureCancel.Visible = false;
 
-            int maxPageIndex = CurrentPageIndex;
+            int currentPageIndex = CurrentPageIndex;
 
             NewFigureRect.Width = 0;
 
@@ -788,7 +787,7 @@ namespace PDF_editor
             panelEditPage.Invalidate();
             DisplayPages();
             DisplayPagesPreview();
-            lvThumbnails.Items[maxPageIndex].Selected = true;
+            lvThumbnails.Items[currentPageIndex].Selected = true;
         }
         #endregion
 

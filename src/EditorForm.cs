@@ -348,7 +348,7 @@ namespace PDF_editor
                 // The scale is page width divided by panel width and is taken after maximizing, so
                 // it uses the panel width at that moment. For example, a page 612 wide in a 918
                 // pixel panel gives 0.667.
-                CurrentPageScale = ((double)PdfDoc.GetPageWidth(CurrentPageIndex))/((double)panelEditPage.Width);
+                CurrentPageScale = (double)PdfDoc.GetPageWidth(CurrentPageIndex) / panelEditPage.Width;
             }
         }
 
@@ -417,7 +417,7 @@ namespace PDF_editor
                             if (SelectedObject.Type == PageObjects.Object.ObjectType.Text)
                             {
                                 PageObjects.Text tx = (PageObjects.Text)SelectedObject;
-                                cbFont.Text = tx.FontName.ToString();
+                                cbFont.Text = tx.FontName;
                                 panelFontColor.StateCommon.Color1 = tx.Color;
                                 // The stored size is in page units. Dividing by the scale gives
                                 // the size shown in the editor, which works the same way as the
@@ -555,7 +555,7 @@ namespace PDF_editor
             panelEditPage.Cursor = Cursors.Default;
             if (CurrentPageIndex > -1)
             {
-                bool BkSelected = false;
+                bool ObjectUnderPointer = false;
                 for (int i = 0; i < PdfDoc.Pages[CurrentPageIndex].Objects.Count; i++)
                 {
                     Rectangle Rect = new Rectangle((int)Math.Round(PdfDoc.Pages[CurrentPageIndex].Objects[i].Rectangle.X / CurrentPageScale)
@@ -569,9 +569,7 @@ namespace PDF_editor
                     {
                         PdfDoc.Pages[CurrentPageIndex].Objects[i].Active = true;
                         panelEditPage.Cursor = Cursors.Hand;
-                        // This records that some non-background object is under the pointer,
-                        // despite the variable name.
-                        BkSelected = true;
+                        ObjectUnderPointer = true;
                     }
                     else
                     {
@@ -582,11 +580,11 @@ namespace PDF_editor
                 // objects placed on it can still be picked.
                 for (int i = 0; i < PdfDoc.Pages[CurrentPageIndex].Objects.Count; i++)
                 {
-                    if (PdfDoc.Pages[CurrentPageIndex].Objects[i].Type == PageObjects.Object.ObjectType.Background && !BkSelected)
+                    if (PdfDoc.Pages[CurrentPageIndex].Objects[i].Type == PageObjects.Object.ObjectType.Background && !ObjectUnderPointer)
                     {
                         PdfDoc.Pages[CurrentPageIndex].Objects[i].Active = true;
                     }
-                    if (PdfDoc.Pages[CurrentPageIndex].Objects[i].Type == PageObjects.Object.ObjectType.Background && BkSelected)
+                    if (PdfDoc.Pages[CurrentPageIndex].Objects[i].Type == PageObjects.Object.ObjectType.Background && ObjectUnderPointer)
                     {
                         PdfDoc.Pages[CurrentPageIndex].Objects[i].Active = false;
                     }
@@ -599,13 +597,13 @@ namespace PDF_editor
                 {
                     // The font follows the change in height. For example, a height going from 40
                     // to 60 gives k 1.5, and size 12 becomes 18.
-                    double k = (double)NewTextRect.Height / (double)NewTextRectBeforeClick.Height;
-                    decimal NewsizeToDigits = (decimal)Math.Round(NewTextSizeBeforeClick * k);
+                    double k = (double)NewTextRect.Height / NewTextRectBeforeClick.Height;
+                    decimal NewFontSize = (decimal)Math.Round(NewTextSizeBeforeClick * k);
                     // The bounds are strict, so values at or beyond the control limits are
                     // ignored, and setting Value cannot throw.
-                    if (NewsizeToDigits > nudFontSize.Minimum && NewsizeToDigits < nudFontSize.Maximum)
+                    if (NewFontSize > nudFontSize.Minimum && NewFontSize < nudFontSize.Maximum)
                     {
-                        nudFontSize.Value = NewsizeToDigits;
+                        nudFontSize.Value = NewFontSize;
                     }
                     SetNewSize(e, ref NewTextRect, ref NewTextRectBeforeClick);
                 }
@@ -649,7 +647,7 @@ namespace PDF_editor
                 int dMax = 20 * 20;
                 int dLeftTop = (e.X - Rect.Left) * (e.X - Rect.Left) + (e.Y - Rect.Top) * (e.Y - Rect.Top);
                 int dRightTop = (e.X - (Rect.Left + Rect.Width)) * (e.X - (Rect.Left + Rect.Width)) + (e.Y - Rect.Top) * (e.Y - Rect.Top);
-                int dLefBottom = (e.X - Rect.Left) * (e.X - Rect.Left) + (e.Y - (Rect.Top + Rect.Height)) * (e.Y - (Rect.Top + Rect.Height));
+                int dLeftBottom = (e.X - Rect.Left) * (e.X - Rect.Left) + (e.Y - (Rect.Top + Rect.Height)) * (e.Y - (Rect.Top + Rect.Height));
                 int dRightBottom = (e.X - (Rect.Left + Rect.Width)) * (e.X - (Rect.Left + Rect.Width)) + (e.Y - (Rect.Top + Rect.Height)) * (e.Y - (Rect.Top + Rect.Height));
                 int dLeftMiddle = (e.X - Rect.Left) * (e.X - Rect.Left) + (e.Y - (Rect.Top + Rect.Height / 2)) * (e.Y - (Rect.Top + Rect.Height / 2));
                 int dRightMiddle = (e.X - (Rect.Left + Rect.Width)) * (e.X - (Rect.Left + Rect.Width)) + (e.Y - (Rect.Top + Rect.Height / 2)) * (e.Y - (Rect.Top + Rect.Height / 2));
@@ -672,7 +670,7 @@ namespace PDF_editor
                     }
                     else
                     {
-                        if (dLefBottom < dMax)
+                        if (dLeftBottom < dMax)
                         {
                             panelEditPage.Cursor = Cursors.SizeNESW;
                             ResizeControlPoint = ResizeControlPoints.LeftBottom;
@@ -760,7 +758,7 @@ namespace PDF_editor
                 // a height of 150.
                 if (cbAddImageSaveAspectRatio.Checked)
                 {
-                    double aspect = (double)NewImageSourceRect.Width / (double)NewImageSourceRect.Height;
+                    double aspect = (double)NewImageSourceRect.Width / NewImageSourceRect.Height;
                     int newWidth = 0;
                     int newHeight = 0;
                     if (ResizeControlPoint == ResizeControlPoints.LeftMiddle)
