@@ -180,8 +180,8 @@ namespace PDF_editor
                     // shift is half of (width - height) in both x and y, with opposite signs. For
                     // example, 842 x 595 gives 123.5, so the translation is (123.5, -123.5).
                     gfx.RotateAtTransform(pdfPage.Rotate - 180, new XPoint(pdfPage.Width / 2, pdfPage.Height / 2));
-                    double tempRotate = (pdfPage.Width - pdfPage.Height) / 2;
-                    gfx.TranslateTransform(tempRotate, -tempRotate);
+                    double shift = (pdfPage.Width - pdfPage.Height) / 2;
+                    gfx.TranslateTransform(shift, -shift);
                 }
                 // Kept for the graphics that are made again for this page after an all-pages object.
                 XMatrix PageTransform = gfx.Transform;
@@ -197,13 +197,13 @@ namespace PDF_editor
                             {
                                 // Opacity is baked into the bitmap's alpha before PDFsharp gets
                                 // it. XImage has no per-draw alpha.
-                                Image image0 = Image.FromFile(bg.FileName);
-                                Image image1 = SetImageOpacity(image0, (float)bg.Opacity);
-                                XImage img = XImage.FromStream(Convert(image1));
+                                Image sourceImage = Image.FromFile(bg.FileName);
+                                Image transparentImage = SetImageOpacity(sourceImage, (float)bg.Opacity);
+                                XImage img = XImage.FromStream(Convert(transparentImage));
                                 // Both bitmaps are done with once the PNG is in the stream; this
                                 // also releases the image file.
-                                image0.Dispose();
-                                image1.Dispose();
+                                sourceImage.Dispose();
+                                transparentImage.Dispose();
                                 // Fit or stretch image
                                 if (bg.PositionIndex == 0 || bg.PositionIndex == 1)
                                 {
@@ -230,22 +230,22 @@ namespace PDF_editor
                                                 // can overflow the shorter side.
                                                 if (rect.Width > rect.Height)
                                                 {
-                                                    double tmp1 = rect.Width;
-                                                    double tmp2 = tmp1 * img.PixelHeight / img.PixelWidth;
+                                                    double width = rect.Width;
+                                                    double height = width * img.PixelHeight / img.PixelWidth;
 
 
-                                                    gfx.DrawImage(img, 0, (rect.Height - tmp2) / 2, tmp1, tmp2);
+                                                    gfx.DrawImage(img, 0, (rect.Height - height) / 2, width, height);
                                                 }
                                                 else
                                                 {
-                                                    double tmp1 = rect.Height;
+                                                    double height = rect.Height;
                                                     // For example, a 595 x 842 page with a 400 x 300
                                                     // image draws it 842 high and about 1122.7 wide at x
                                                     // of about -263.8.
-                                                    double tmp2 = tmp1 * img.PixelWidth / img.PixelHeight;
+                                                    double width = height * img.PixelWidth / img.PixelHeight;
 
 
-                                                    gfx.DrawImage(img, (rect.Width - tmp2) / 2, 0, tmp2, tmp1);
+                                                    gfx.DrawImage(img, (rect.Width - width) / 2, 0, width, height);
                                                 }
                                             }
 
@@ -265,19 +265,19 @@ namespace PDF_editor
                                         {
                                             if (rect.Width > rect.Height)
                                             {
-                                                double tmp1 = rect.Width;
-                                                double tmp2 = tmp1 * img.PixelHeight / img.PixelWidth;
+                                                double width = rect.Width;
+                                                double height = width * img.PixelHeight / img.PixelWidth;
 
 
-                                                gfx.DrawImage(img, 0, (rect.Height - tmp2) / 2, tmp1, tmp2);
+                                                gfx.DrawImage(img, 0, (rect.Height - height) / 2, width, height);
                                             }
                                             else
                                             {
-                                                double tmp1 = rect.Height;
-                                                double tmp2 = tmp1 * img.PixelWidth / img.PixelHeight;
+                                                double height = rect.Height;
+                                                double width = height * img.PixelWidth / img.PixelHeight;
 
 
-                                                gfx.DrawImage(img, (rect.Width - tmp2) / 2, 0, tmp2, tmp1);
+                                                gfx.DrawImage(img, (rect.Width - width) / 2, 0, width, height);
                                             }
                                         }
 
@@ -391,35 +391,35 @@ namespace PDF_editor
                         XFont font = new XFont(text.FontName, text.Size * 1.2, xStyle);
                         XBrush brush = new XSolidBrush(XColor.FromArgb(text.Color.R, text.Color.G, text.Color.B));
                         // Used when Formatting is null or matches none of the cases below.
-                        XStringFormat formatprn = XStringFormats.BaseLineCenter;
+                        XStringFormat format = XStringFormats.BaseLineCenter;
                         switch (text.Formatting)
                         {
                             case "TopLeft":
-                                formatprn = XStringFormats.TopLeft;
+                                format = XStringFormats.TopLeft;
                                 break;
                             case "TopMiddle":
-                                formatprn = XStringFormats.TopCenter;
+                                format = XStringFormats.TopCenter;
                                 break;
                             case "TopRight":
-                                formatprn = XStringFormats.TopRight;
+                                format = XStringFormats.TopRight;
                                 break;
                             case "LeftMiddle":
-                                formatprn = XStringFormats.CenterLeft;
+                                format = XStringFormats.CenterLeft;
                                 break;
                             case "CenterCenter":
-                                formatprn = XStringFormats.Center;
+                                format = XStringFormats.Center;
                                 break;
                             case "RightMiddle":
-                                formatprn = XStringFormats.CenterRight;
+                                format = XStringFormats.CenterRight;
                                 break;
                             case "BottomLeft":
-                                formatprn = XStringFormats.BottomLeft;
+                                format = XStringFormats.BottomLeft;
                                 break;
                             case "BottomMiddle":
-                                formatprn = XStringFormats.BottomCenter;
+                                format = XStringFormats.BottomCenter;
                                 break;
                             case "BottomRight":
-                                formatprn = XStringFormats.BottomRight;
+                                format = XStringFormats.BottomRight;
                                 break;
                         }
 
@@ -441,7 +441,7 @@ namespace PDF_editor
                                     // keeps the full rectangle height. For example, with a line
                                     // height of 14, line 2 starts at Y + 28.
                                     XRect rect = new XRect(new XPoint(text.Rectangle.X, text.Rectangle.Y + size.Height * a), new XSize(text.Rectangle.Width, text.Rectangle.Height));
-                                    gfx.DrawString(s[a].Replace("\r", ""), font, brush, rect, formatprn);
+                                    gfx.DrawString(s[a].Replace("\r", ""), font, brush, rect, format);
                                 }
                                 gfx.Dispose();
                             }
@@ -452,7 +452,7 @@ namespace PDF_editor
                             for (int a = 0; a < s.Length; a++)
                             {
                                 XRect rect = new XRect(new XPoint(text.Rectangle.X, text.Rectangle.Y + size.Height * a), new XSize(text.Rectangle.Width, text.Rectangle.Height));
-                                gfx.DrawString(s[a].Replace("\r", ""), font, brush, rect, formatprn);
+                                gfx.DrawString(s[a].Replace("\r", ""), font, brush, rect, format);
                             }
                         }
                     }
@@ -734,30 +734,30 @@ namespace PDF_editor
 
         public void RemovePages(List<int> PageNbrs)
         {
-            List<PdfPage> SelectedPpgs = new List<PdfPage>();
-            List<ExtendedPdfPage> ExtSelectedPpgs = new List<ExtendedPdfPage>();
+            List<PdfPage> SelectedPages = new List<PdfPage>();
+            List<ExtendedPdfPage> SelectedExtPages = new List<ExtendedPdfPage>();
 
             // Objects are gathered before any removal because removing by index would shift the
             // later indices. Pages are then removed by reference.
             for (int i = 0; i < PageNbrs.Count; i++)
             {
-                SelectedPpgs.Add(Document.Pages[PageNbrs[i]]);
-                ExtSelectedPpgs.Add(Pages[PageNbrs[i]]);
+                SelectedPages.Add(Document.Pages[PageNbrs[i]]);
+                SelectedExtPages.Add(Pages[PageNbrs[i]]);
             }
 
 
-            foreach (PdfPage pg in SelectedPpgs)
+            foreach (PdfPage pg in SelectedPages)
             {
                 this.Document.Pages.Remove(pg);
             }
 
-            foreach (ExtendedPdfPage pg in ExtSelectedPpgs)
+            foreach (ExtendedPdfPage pg in SelectedExtPages)
             {
                 Pages.Remove(pg);
             }
 
-            SelectedPpgs.Clear();
-            SelectedPpgs = null;
+            SelectedPages.Clear();
+            SelectedPages = null;
 
             Document.Save(tmpFileName);
             this.Update();
@@ -796,13 +796,12 @@ namespace PDF_editor
 
         public void SwapPages(int FromNbrPage, int ToNbrPage)
         {
-            PdfPage Ppg = Document.Pages[FromNbrPage];
             // The page is taken out and put in again at ToNbrPage, and its objects in Pages go
             // with it, so the two lists stay matched by index.
             Document.Pages.MovePage(FromNbrPage, ToNbrPage);
-            ExtendedPdfPage ExtPpg = Pages[FromNbrPage];
+            ExtendedPdfPage ExtPage = Pages[FromNbrPage];
             Pages.RemoveAt(FromNbrPage);
-            Pages.Insert(ToNbrPage, ExtPpg);
+            Pages.Insert(ToNbrPage, ExtPage);
             Document.Save(tmpFileName);
             this.Update();
 
@@ -1077,10 +1076,10 @@ namespace PDF_editor
             {
                 string letterString = letter.GetText();
                 iText.Kernel.Geom.Vector startBaseline = letter.GetBaseline().GetStartPoint();
-                iText.Kernel.Geom.Vector endAcent = letter.GetAscentLine().GetEndPoint();
+                iText.Kernel.Geom.Vector endAscent = letter.GetAscentLine().GetEndPoint();
                 // The box runs from the baseline start to the ascent-line end. Its height is the
                 // ascent above the baseline, and descenders are left out.
-                iText.Kernel.Geom.Rectangle letterRect = new iText.Kernel.Geom.Rectangle(startBaseline.Get(0), startBaseline.Get(1), endAcent.Get(0) - startBaseline.Get(0), endAcent.Get(1) - startBaseline.Get(1));
+                iText.Kernel.Geom.Rectangle letterRect = new iText.Kernel.Geom.Rectangle(startBaseline.Get(0), startBaseline.Get(1), endAscent.Get(0) - startBaseline.Get(0), endAscent.Get(1) - startBaseline.Get(1));
 
                 // Whitespace characters are skipped, so word breaks have to be inferred from gaps.
                 // spaceWidth is given for that.

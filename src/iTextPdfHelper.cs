@@ -195,7 +195,7 @@ namespace PDF_editor
             return objectResult;
         }
 
-        public static void DoSomething(string FileName, List<System.Drawing.RectangleF> Areas)
+        public static void CleanUpAreas(string FileName, List<System.Drawing.RectangleF> Areas)
 
         {
             iText.Kernel.Pdf.PdfReader pdfReader = new iText.Kernel.Pdf.PdfReader(FileName);
@@ -224,12 +224,12 @@ namespace PDF_editor
 
         public static void ResavePDF(string FileName)
         {
-            iText.Kernel.Pdf.PdfReader pdfReaderTest = new iText.Kernel.Pdf.PdfReader(FileName);
-            iText.Kernel.Pdf.PdfDocument pdfDocumentTest = new iText.Kernel.Pdf.PdfDocument(pdfReaderTest, new iText.Kernel.Pdf.PdfWriter("test.pdf"));
-            int PageCount = pdfDocumentTest.GetNumberOfPages();
+            iText.Kernel.Pdf.PdfReader pdfReader = new iText.Kernel.Pdf.PdfReader(FileName);
+            iText.Kernel.Pdf.PdfDocument pdfDocument = new iText.Kernel.Pdf.PdfDocument(pdfReader, new iText.Kernel.Pdf.PdfWriter("test.pdf"));
+            int PageCount = pdfDocument.GetNumberOfPages();
             for (int i = 1; i <= PageCount; i++)
             {
-                var p = pdfDocumentTest.GetPage(i);
+                var p = pdfDocument.GetPage(i);
                 PdfObject obj = p.GetPdfObject().Get(PdfName.Contents);
                 if (obj != null)
                 {
@@ -248,7 +248,7 @@ namespace PDF_editor
                     }
                 }
             }
-            pdfDocumentTest.Close();
+            pdfDocument.Close();
         }
 
         /// <summary>
@@ -298,8 +298,8 @@ namespace PDF_editor
             if (obj.GetType().Name == typeof(PdfStream).Name)
             {
                 byte[] ContentBytes = (obj as PdfStream).GetBytes(); //Get streams as an array of bytes               
-                PDFTextExtractor td = new PDFTextExtractor();
-                string ExtractedText = td.ExtractTextFromPDFBytes(ContentBytes);
+                PDFTextExtractor extractor = new PDFTextExtractor();
+                string ExtractedText = extractor.ExtractTextFromPDFBytes(ContentBytes);
 
                 PdfEncoding += "Stream=[" + ExtractedText + "]\r\n";
                 PdfEncoding += "Stream As String = [" + System.Text.Encoding.Default.GetString(ContentBytes) + "]\r\n";

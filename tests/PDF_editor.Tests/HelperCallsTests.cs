@@ -57,7 +57,7 @@ namespace PDF_editor.Tests
             Assert.True(Math.Abs(C.R - Want.R) + Math.Abs(C.G - Want.G) + Math.Abs(C.B - Want.B) < 60 && C.A > 200, X + "," + Y + ": " + C);
         }
 
-        /// <summary>Runs Act with the current directory in a fresh folder, where DoSomething and ResavePDF write test.pdf.</summary>
+        /// <summary>Runs Act with the current directory in a fresh folder, where CleanUpAreas and ResavePDF write test.pdf.</summary>
         static void InTempFolder(Action<string> Act)
         {
             string Old = Environment.CurrentDirectory, Folder = Ui.TempFolder();
@@ -116,7 +116,7 @@ namespace PDF_editor.Tests
             InTempFolder(Folder =>
             {
                 // The lower left quarter of the red rectangle, in user space: 300..350 x 342..367.
-                iTextPdfHelper.DoSomething(Pdf, new List<RectangleF> { new RectangleF(300, 342, 50, 25) });
+                iTextPdfHelper.CleanUpAreas(Pdf, new List<RectangleF> { new RectangleF(300, 342, 50, 25) });
                 Bitmap Page1 = iTextPdfHelper.GetEditedPageImage("test.pdf", 0);
                 AssertColor(Color.White, Page1, 325, 440);
                 AssertColor(Color.Red, Page1, 325, 410);
