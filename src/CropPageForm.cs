@@ -35,11 +35,11 @@ namespace PDF_editor
             // Must match the 620-on-the-longer-side scale in ResizePanelPage, so dividing maps
             // panel pixels back to page pixels. For a 1240x1754 page the factor is 620/1754 ≈
             // 0.353, so a panel X of 100 becomes 283.
-            double emultiplicator =  PageImage.Width / (double)PageImage.Height > 1 ?   620/(double)PageImage.Width : 620/(double)PageImage.Height;
-            CropRectangle.X = (int)Math.Round(CropRectangle.X / emultiplicator);
-            CropRectangle.Y = (int)Math.Round(CropRectangle.Y / emultiplicator);
-            CropRectangle.Width = (int)Math.Round(CropRectangle.Width / emultiplicator);
-            CropRectangle.Height = (int)Math.Round(CropRectangle.Height / emultiplicator);
+            double scale =  PageImage.Width / (double)PageImage.Height > 1 ?   620/(double)PageImage.Width : 620/(double)PageImage.Height;
+            CropRectangle.X = (int)Math.Round(CropRectangle.X / scale);
+            CropRectangle.Y = (int)Math.Round(CropRectangle.Y / scale);
+            CropRectangle.Width = (int)Math.Round(CropRectangle.Width / scale);
+            CropRectangle.Height = (int)Math.Round(CropRectangle.Height / scale);
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -61,16 +61,16 @@ namespace PDF_editor
         private void panelPage_MouseMove(object sender, MouseEventArgs e)
         {
             if(e.Button == MouseButtons.Left) {
-                int ext_x =  this.dragStart.X;
-                int ext_y = this.dragStart.Y;
+                int startX =  this.dragStart.X;
+                int startY = this.dragStart.Y;
                 // The captured mouse reports points past the panel's edges; the area stops at them.
-                int lim_x = Math.Max(0, Math.Min(e.X, panelPage.Width));
-                int lim_y = Math.Max(0, Math.Min(e.Y, panelPage.Height));
-                int Width = Math.Abs(ext_x - lim_x);
-                int Height = Math.Abs(ext_y - lim_y);
+                int endX = Math.Max(0, Math.Min(e.X, panelPage.Width));
+                int endY = Math.Max(0, Math.Min(e.Y, panelPage.Height));
+                int Width = Math.Abs(startX - endX);
+                int Height = Math.Abs(startY - endY);
                 // The top-left corner is the smaller coordinate on each axis, so dragging in any
                 // direction gives a non-negative width and height.
-                this.CropRectangle = new Rectangle(ext_x  < lim_x ? ext_x : lim_x, ext_y  < lim_y ? ext_y : lim_y, Width , Height );
+                this.CropRectangle = new Rectangle(startX  < endX ? startX : endX, startY  < endY ? startY : endY, Width , Height );
                 panelPage.Refresh();
             }
         }
@@ -79,14 +79,14 @@ namespace PDF_editor
         {
             if (e.Button == MouseButtons.Left)
             {
-                int ext_x = this.dragStart.X;
-                int ext_y = this.dragStart.Y;
+                int startX = this.dragStart.X;
+                int startY = this.dragStart.Y;
                 // The captured mouse reports points past the panel's edges; the area stops at them.
-                int lim_x = Math.Max(0, Math.Min(e.X, panelPage.Width));
-                int lim_y = Math.Max(0, Math.Min(e.Y, panelPage.Height));
-                int Width = Math.Abs(ext_x - lim_x);
-                int Height = Math.Abs(ext_y - lim_y);
-                this.CropRectangle = new Rectangle(ext_x < lim_x ? ext_x : lim_x, ext_y < lim_y ? ext_y : lim_y, Width, Height);
+                int endX = Math.Max(0, Math.Min(e.X, panelPage.Width));
+                int endY = Math.Max(0, Math.Min(e.Y, panelPage.Height));
+                int Width = Math.Abs(startX - endX);
+                int Height = Math.Abs(startY - endY);
+                this.CropRectangle = new Rectangle(startX < endX ? startX : endX, startY < endY ? startY : endY, Width, Height);
                 panelPage.Refresh();
             }
         }
@@ -102,15 +102,15 @@ namespace PDF_editor
             int width = 0;
             int height = 0;
             // A ratio above 1 means a landscape page. For example, 1000x500 gives a 620x310 panel.
-            double Multiplicator = PageImage.Width / (double)PageImage.Height;
-            if ( Multiplicator > 1)
+            double aspectRatio = PageImage.Width / (double)PageImage.Height;
+            if ( aspectRatio > 1)
             {
                 width = maxSize;
-                height = (int)Math.Round(maxSize / (Multiplicator));
+                height = (int)Math.Round(maxSize / (aspectRatio));
             }
             else
             {
-                width = (int)Math.Round(maxSize *  Multiplicator  );
+                width = (int)Math.Round(maxSize *  aspectRatio  );
                 height = maxSize;
             }
             panelPage.Width = width;
@@ -135,8 +135,8 @@ namespace PDF_editor
             // A zero-size area, such as after a bare click or Cancel, draws no frame.
             if (this.CropRectangle.Width > 0 && this.CropRectangle.Height > 0)
             {
-                using (Brush ssb = new SolidBrush(Color.LimeGreen))
-                using (Pen pen = new Pen(ssb, 2))
+                using (Brush brush = new SolidBrush(Color.LimeGreen))
+                using (Pen pen = new Pen(brush, 2))
                     e.Graphics.DrawRectangle(pen, CropRectangle);
             }
         }
