@@ -187,18 +187,18 @@ namespace PDF_editor
                         // gives 1280x989.
                         if (originalWidth > originalHeight)
                         {
-                            width = (float)ResolutionSize.Width;
+                            width = ResolutionSize.Width;
                             height = width / originalAspectRatio;
                         }
                         else
                         {
-                            height = (float)ResolutionSize.Height;
+                            height = ResolutionSize.Height;
                             width = height * originalAspectRatio;
                         }
 
-                        System.Drawing.Image Thumb = document.Render(pageNumber - 1, (int)Math.Round(width), (int)Math.Round(height), 300, 300, true);
-                        Thumb.Save(MS, ImageFormat.Jpeg);
-                        Bitmap pageImage = (Bitmap)Thumb;
+                        System.Drawing.Image PageRender = document.Render(pageNumber - 1, (int)Math.Round(width), (int)Math.Round(height), 300, 300, true);
+                        PageRender.Save(MS, ImageFormat.Jpeg);
+                        Bitmap pageImage = (Bitmap)PageRender;
                         Frame F = new Frame()
                         {
                             Image = pageImage,
@@ -215,7 +215,7 @@ namespace PDF_editor
 
                         // Progress is the share of pages done, rounded up. For example, page 1 of
                         // 3 gives ceil(33.3) = 34, and the last page gives exactly 100.
-                        pbPDFLoadingProgress.Value = (int)Math.Ceiling((double)(100f * pageNumber / pages));
+                        pbPDFLoadingProgress.Value = (int)Math.Ceiling(100f * pageNumber / pages);
 
                         Application.DoEvents();
                     }
@@ -309,7 +309,7 @@ namespace PDF_editor
             AudioTimeLine.Invalidate();
         }
 
-        private void kryptonScrollBar1_Scroll(object sender, ScrollEventArgs e)
+        private void sbTimeOffset_Scroll(object sender, ScrollEventArgs e)
         {
             // Scroll events raised while the form is being filled are ignored. The same InitMode
             // guard in the handlers below prevents saving a half-loaded scenario.
@@ -466,27 +466,27 @@ namespace PDF_editor
                             // * 0.773 = 835.
                             if (originalWidth > originalHeight)
                             {
-                                width = (float)ResolutionSize.Width;
+                                width = ResolutionSize.Width;
                                 height = (width / originalAspectRatio);
                             }
                             else
                             {
-                                height = (float)ResolutionSize.Height;
+                                height = ResolutionSize.Height;
                                 width = height * originalAspectRatio;
                             }
 
                             // Renders at 300 DPI into the computed pixel size. The last argument
                             // asks PdfiumViewer to render for printing.
-                            System.Drawing.Image Thumb = PDFDoc.Render(pageNumber, (int)Math.Round(width), (int)Math.Round(height), 300, 300, true);
-                            Thumb.Save(MS, ImageFormat.Jpeg);
-                            Bitmap pageImage = (Bitmap)Thumb;
+                            System.Drawing.Image PageRender = PDFDoc.Render(pageNumber, (int)Math.Round(width), (int)Math.Round(height), 300, 300, true);
+                            PageRender.Save(MS, ImageFormat.Jpeg);
+                            Bitmap pageImage = (Bitmap)PageRender;
                             // The page is turned as the frame was, a quarter turn for each 90 degrees.
                             pageImage.RotateFlip((RotateFlipType)(F.Rotation / 90));
 
                             // BuildFrame returns a new output-sized bitmap, so the rendered page
                             // can be disposed straight away.
                             TargetFrame = BuildFrame(ref pageImage, ResolutionSize, F.Scale);
-                            Thumb.Dispose();
+                            PageRender.Dispose();
                             pageImage.Dispose();
                         };
                     }
@@ -549,7 +549,7 @@ namespace PDF_editor
                     // Progress is measured against pMax, so the preview bar reaches 100% on the
                     // sixth frame. Example: i = 3 gives ceil(300 / 5) = 60.
                     pbVideo.Value =
-                         (int)Math.Ceiling((double)(100f * (i) / pMax));
+                         (int)Math.Ceiling(100f * i / pMax);
                     Application.DoEvents();
 
                     i++;
@@ -685,22 +685,22 @@ namespace PDF_editor
 
                                 if (originalWidth > originalHeight)
                                 {
-                                    width = (float)ResolutionSize.Width;
+                                    width = ResolutionSize.Width;
                                     height = (width / originalAspectRatio);
                                 }
                                 else
                                 {
-                                    height = (float)ResolutionSize.Height;
+                                    height = ResolutionSize.Height;
                                     width = height * originalAspectRatio;
                                 }
 
-                                System.Drawing.Image Thumb = PDFDoc.Render(pageNumber, (int)Math.Round(width), (int)Math.Round(height), 300, 300, true);
-                                Thumb.Save(MS, ImageFormat.Jpeg);
-                                Bitmap pageImage = (Bitmap)Thumb;
+                                System.Drawing.Image PageRender = PDFDoc.Render(pageNumber, (int)Math.Round(width), (int)Math.Round(height), 300, 300, true);
+                                PageRender.Save(MS, ImageFormat.Jpeg);
+                                Bitmap pageImage = (Bitmap)PageRender;
                                 pageImage.RotateFlip((RotateFlipType)(F.Rotation / 90));
 
                                 TargetFrame = BuildFrame(ref pageImage, ResolutionSize, F.Scale);
-                                Thumb.Dispose();
+                                PageRender.Dispose();
                                 pageImage.Dispose();
                             };
                         }
@@ -761,7 +761,7 @@ namespace PDF_editor
                         // Progress here is the share of scenario frames done. For example, 3 of 12
                         // frames gives ceil(25.0) = 25.
                         pbVideo.Value =
-                             (int)Math.Ceiling((double)(100f * (i) / Scenario.Frames.Count));
+                             (int)Math.Ceiling(100f * i / Scenario.Frames.Count);
                         Application.DoEvents();
                     }
                     writer.Close();
@@ -839,13 +839,13 @@ namespace PDF_editor
                 if (aspectRatio > (float)ScreenSize.Width / ScreenSize.Height)
                 {
                     newWidth = ScreenSize.Width;
-                    newHeight = (int)Math.Round((double)(newWidth / aspectRatio));
+                    newHeight = (int)Math.Round(newWidth / aspectRatio);
 
                 }
                 else
                 {
                     newHeight = ScreenSize.Height;
-                    newWidth = (int)Math.Round((double)(newHeight * aspectRatio));
+                    newWidth = (int)Math.Round(newHeight * aspectRatio);
                 }
 
                 // Scale is an exponent of two. 0 keeps the fitted size, 1 doubles it, and -1
@@ -883,12 +883,10 @@ namespace PDF_editor
 
         private void btnRotateLeft_Click(object sender, EventArgs e)
         {
-            // RotateFlip works in place on the frame's bitmap. Reassigning the same object only
-            // keeps the intent explicit. Rotation keeps the turn in degrees clockwise, by which
-            // Preview and Build turn a page that they render again from the PDF.
+            // RotateFlip works in place on the frame's bitmap. Rotation keeps the turn in degrees
+            // clockwise, by which Preview and Build turn a page that they render again from the PDF.
             Bitmap BMP = Scenario.Frames[FramesTimeLine.SelectedFrame].Image;
             BMP.RotateFlip(RotateFlipType.Rotate270FlipNone);
-            Scenario.Frames[FramesTimeLine.SelectedFrame].Image = BMP;
             Scenario.Frames[FramesTimeLine.SelectedFrame].Rotation = (Scenario.Frames[FramesTimeLine.SelectedFrame].Rotation + 270) % 360;
             FramesTimeLine.Invalidate();
         }
@@ -897,7 +895,6 @@ namespace PDF_editor
         {
             Bitmap BMP = Scenario.Frames[FramesTimeLine.SelectedFrame].Image;
             BMP.RotateFlip(RotateFlipType.Rotate90FlipNone);
-            Scenario.Frames[FramesTimeLine.SelectedFrame].Image = BMP;
             Scenario.Frames[FramesTimeLine.SelectedFrame].Rotation = (Scenario.Frames[FramesTimeLine.SelectedFrame].Rotation + 90) % 360;
             FramesTimeLine.Invalidate();
         }
@@ -2370,7 +2367,7 @@ namespace PDF_editor
             this.sbTimeOffset.Size = new System.Drawing.Size(1184, 19);
             this.sbTimeOffset.TabIndex = 3;
             this.sbTimeOffset.Text = "kryptonScrollBar1";
-            this.sbTimeOffset.Scroll += new System.Windows.Forms.ScrollEventHandler(this.kryptonScrollBar1_Scroll);
+            this.sbTimeOffset.Scroll += new System.Windows.Forms.ScrollEventHandler(this.sbTimeOffset_Scroll);
             // 
             // kryptonSplitContainer
             // 

@@ -17,7 +17,6 @@ namespace PDF_editor.VideoProject
         public static void Run(string Cmd)
         {
             string FFMPEG_TOOL = string.Format(@"{0}\ffmpeg\ffmpeg.exe", Application.StartupPath);
-            string StdOut = string.Empty;
             using (Process Command = new Process())
             {
                 Command.StartInfo.UseShellExecute = false;
@@ -26,7 +25,7 @@ namespace PDF_editor.VideoProject
                 Command.StartInfo.FileName = FFMPEG_TOOL;
                 Command.StartInfo.Arguments = Cmd;
                 Command.Start();
-                StdOut = Command.StandardOutput.ReadToEnd();
+                Command.StandardOutput.ReadToEnd();
                 Command.WaitForExit();
             }
         }

@@ -95,12 +95,12 @@ namespace PDF_editor.VideoProject
                 return res;
             }
 
-            Bitmap gray = new Bitmap(SourceImage.Width, SourceImage.Height);
+            Bitmap overlay = new Bitmap(SourceImage.Width, SourceImage.Height);
             System.Drawing.Imaging.ColorMatrix cm = new System.Drawing.Imaging.ColorMatrix();
             System.Drawing.Imaging.ImageAttributes ia = new System.Drawing.Imaging.ImageAttributes();
 
-            //fill gray image with black color
-            using (Graphics graph = Graphics.FromImage(gray))
+            //fill overlay image with black color
+            using (Graphics graph = Graphics.FromImage(overlay))
             {
                 graph.FillRectangle(Brushes.Black, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height));
 
@@ -119,11 +119,11 @@ namespace PDF_editor.VideoProject
                 // The source must be drawn first so the black layer lands on top with the scaled
                 // alpha.
                 graph.DrawImage(SourceImage, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height), 0, 0, SourceImage.Width, SourceImage.Height, GraphicsUnit.Pixel);
-                graph.DrawImage(gray, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height), 0, 0, SourceImage.Width, SourceImage.Height, GraphicsUnit.Pixel, ia);
+                graph.DrawImage(overlay, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height), 0, 0, SourceImage.Width, SourceImage.Height, GraphicsUnit.Pixel, ia);
             }
 
-            gray.Dispose();
-            gray = null;
+            overlay.Dispose();
+            overlay = null;
             ia.Dispose();
 
             return res_;
@@ -141,11 +141,11 @@ namespace PDF_editor.VideoProject
                 return res;
             }
 
-            Bitmap gray = new Bitmap(SourceImage.Width, SourceImage.Height);
+            Bitmap overlay = new Bitmap(SourceImage.Width, SourceImage.Height);
             System.Drawing.Imaging.ColorMatrix cm = new System.Drawing.Imaging.ColorMatrix();
             System.Drawing.Imaging.ImageAttributes ia = new System.Drawing.Imaging.ImageAttributes();
 
-            using (Graphics graph = Graphics.FromImage(gray))
+            using (Graphics graph = Graphics.FromImage(overlay))
             {
                 graph.FillRectangle(Brushes.White, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height));
 
@@ -160,11 +160,11 @@ namespace PDF_editor.VideoProject
             {
                 ia.SetColorMatrix(cm, System.Drawing.Imaging.ColorMatrixFlag.Default, System.Drawing.Imaging.ColorAdjustType.Bitmap);
                 graph.DrawImage(SourceImage, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height), 0, 0, SourceImage.Width, SourceImage.Height, GraphicsUnit.Pixel);
-                graph.DrawImage(gray, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height), 0, 0, SourceImage.Width, SourceImage.Height, GraphicsUnit.Pixel, ia);
+                graph.DrawImage(overlay, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height), 0, 0, SourceImage.Width, SourceImage.Height, GraphicsUnit.Pixel, ia);
             }
 
-            gray.Dispose();
-            gray = null;
+            overlay.Dispose();
+            overlay = null;
             ia.Dispose();
 
             return res_;
@@ -184,11 +184,11 @@ namespace PDF_editor.VideoProject
                 return res;
             }
 
-            Bitmap gray = new Bitmap(SourceImage.Width, SourceImage.Height);
+            Bitmap overlay = new Bitmap(SourceImage.Width, SourceImage.Height);
             System.Drawing.Imaging.ColorMatrix cm = new System.Drawing.Imaging.ColorMatrix();
             System.Drawing.Imaging.ImageAttributes ia = new System.Drawing.Imaging.ImageAttributes();
 
-            using (Graphics graph = Graphics.FromImage(gray))
+            using (Graphics graph = Graphics.FromImage(overlay))
             {
                 graph.FillRectangle(Brushes.Black, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height));
 
@@ -204,11 +204,11 @@ namespace PDF_editor.VideoProject
             {
                 ia.SetColorMatrix(cm, System.Drawing.Imaging.ColorMatrixFlag.Default, System.Drawing.Imaging.ColorAdjustType.Bitmap);
                 graph.DrawImage(SourceImage, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height), 0, 0, SourceImage.Width, SourceImage.Height, GraphicsUnit.Pixel);
-                graph.DrawImage(gray, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height), 0, 0, SourceImage.Width, SourceImage.Height, GraphicsUnit.Pixel, ia);
+                graph.DrawImage(overlay, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height), 0, 0, SourceImage.Width, SourceImage.Height, GraphicsUnit.Pixel, ia);
             }
 
-            gray.Dispose();
-            gray = null;
+            overlay.Dispose();
+            overlay = null;
             ia.Dispose();
 
             return res_;
@@ -226,11 +226,11 @@ namespace PDF_editor.VideoProject
                 return res;
             }
 
-            Bitmap gray = new Bitmap(SourceImage.Width, SourceImage.Height);
+            Bitmap overlay = new Bitmap(SourceImage.Width, SourceImage.Height);
             System.Drawing.Imaging.ColorMatrix cm = new System.Drawing.Imaging.ColorMatrix();
             System.Drawing.Imaging.ImageAttributes ia = new System.Drawing.Imaging.ImageAttributes();
 
-            using (Graphics graph = Graphics.FromImage(gray))
+            using (Graphics graph = Graphics.FromImage(overlay))
             {
                 graph.FillRectangle(Brushes.White, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height));
 
@@ -244,11 +244,11 @@ namespace PDF_editor.VideoProject
             {
                 ia.SetColorMatrix(cm, System.Drawing.Imaging.ColorMatrixFlag.Default, System.Drawing.Imaging.ColorAdjustType.Bitmap);
                 graph.DrawImage(SourceImage, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height), 0, 0, SourceImage.Width, SourceImage.Height, GraphicsUnit.Pixel);
-                graph.DrawImage(gray, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height), 0, 0, SourceImage.Width, SourceImage.Height, GraphicsUnit.Pixel, ia);
+                graph.DrawImage(overlay, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height), 0, 0, SourceImage.Width, SourceImage.Height, GraphicsUnit.Pixel, ia);
             }
 
-            gray.Dispose();
-            gray = null;
+            overlay.Dispose();
+            overlay = null;
             ia.Dispose();
 
             return res_;
@@ -280,9 +280,9 @@ namespace PDF_editor.VideoProject
                 // Circle diameter grows from 0 to the image height over FPS frames. For example,
                 // height 1080, FPS 30 and frame 15 give 540 px. On images wider than tall, the
                 // corners outside the circle stay black until the plain copy takes over.
-                float Dim = (float)(FrameNbr * 1.0f / FPS * SourceImage.Height);
+                float Diameter = FrameNbr * 1.0f / FPS * SourceImage.Height;
 
-                path.AddEllipse((SourceImage.Width - Dim) / 2, (SourceImage.Height - Dim) / 2, Dim, Dim);
+                path.AddEllipse((SourceImage.Width - Diameter) / 2, (SourceImage.Height - Diameter) / 2, Diameter, Diameter);
                 // The clip limits the following DrawImage to the circle and leaves the black fill
                 // elsewhere.
                 graph.SetClip(path);
@@ -316,9 +316,9 @@ namespace PDF_editor.VideoProject
 
                 System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
                 // The diameter shrinks toward 0 as the remaining frames run out.
-                float Dim = (float)((TotalFramesCount - FrameNbr) * 1.0f / FPS * SourceImage.Height);
+                float Diameter = (TotalFramesCount - FrameNbr) * 1.0f / FPS * SourceImage.Height;
 
-                path.AddEllipse((SourceImage.Width - Dim) / 2, (SourceImage.Height - Dim) / 2, Dim, Dim);
+                path.AddEllipse((SourceImage.Width - Diameter) / 2, (SourceImage.Height - Diameter) / 2, Diameter, Diameter);
                 graph.SetClip(path);
                 graph.DrawImage(SourceImage, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height), 0, 0, SourceImage.Width, SourceImage.Height, GraphicsUnit.Pixel);
                 path.Dispose();
@@ -403,16 +403,16 @@ namespace PDF_editor.VideoProject
             {
                 graph.FillRectangle(Brushes.Black, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height));
                 // Fraction of the height revealed, 0 at frame 0 and 1 at frame FPS.
-                float ElData = FrameNbr * 1.0f / FPS;
+                float Revealed = FrameNbr * 1.0f / FPS;
 
                 for (int i = 0; i < Lines; i++)
                 {
-                    int Dl = SourceImage.Width / Lines;
-                    int H = (int)Math.Round(ElData * SourceImage.Height);
+                    int StripWidth = SourceImage.Width / Lines;
+                    int H = (int)Math.Round(Revealed * SourceImage.Height);
                     // rnd.Next(2) returns 0 or 1, so each offset is either 0 or minus one strip
                     // width.
-                    int rnd1 = Dl * (rnd.Next(2) - 1);
-                    int rnd2 = Dl * (rnd.Next(2) - 1);
+                    int rnd1 = StripWidth * (rnd.Next(2) - 1);
+                    int rnd2 = StripWidth * (rnd.Next(2) - 1);
                     // The strip is centered vertically and raised by rnd1, with its start clamped
                     // at the top edge.
                     int st = SourceImage.Height / 2 - H / 2 + rnd1;
@@ -420,7 +420,7 @@ namespace PDF_editor.VideoProject
                     int h = H + rnd1 + rnd2;
                     // Trims the strip so it ends at the bottom edge.
                     if (st + h > SourceImage.Height) { h = h - (st + h - SourceImage.Height); }
-                    Rectangle rec = new Rectangle(i * Dl, st, Dl, h);
+                    Rectangle rec = new Rectangle(i * StripWidth, st, StripWidth, h);
                     // Source and destination use the same rectangle, so each strip shows its own
                     // part of the page unscaled.
                     graph.DrawImage(SourceImage, rec, rec, GraphicsUnit.Pixel);
@@ -448,19 +448,19 @@ namespace PDF_editor.VideoProject
             {
                 graph.FillRectangle(Brushes.Black, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height));
                 // The revealed fraction shrinks as the remaining frames run out.
-                float ElData = (TotalFramesCount - FrameNbr) * 1.0f / FPS;
+                float Revealed = (TotalFramesCount - FrameNbr) * 1.0f / FPS;
 
                 for (int i = 0; i < Lines; i++)
                 {
-                    int Dl = SourceImage.Width / Lines;
-                    int H = (int)Math.Round(ElData * SourceImage.Height);
-                    int rnd1 = Dl * (rnd.Next(2) - 1);
-                    int rnd2 = Dl * (rnd.Next(2) - 1);
+                    int StripWidth = SourceImage.Width / Lines;
+                    int H = (int)Math.Round(Revealed * SourceImage.Height);
+                    int rnd1 = StripWidth * (rnd.Next(2) - 1);
+                    int rnd2 = StripWidth * (rnd.Next(2) - 1);
                     int st = SourceImage.Height / 2 - H / 2 + rnd1;
                     if (st < 0) { st = 0; }
                     int h = H + rnd1 + rnd2;
                     if (st + h > SourceImage.Height) { h = h - (st + h - SourceImage.Height); }
-                    Rectangle rec = new Rectangle(i * Dl, st, Dl, h);
+                    Rectangle rec = new Rectangle(i * StripWidth, st, StripWidth, h);
                     graph.DrawImage(SourceImage, rec, rec, GraphicsUnit.Pixel);
                 }
             }
@@ -474,9 +474,9 @@ namespace PDF_editor.VideoProject
         /// </summary>
         public Bitmap ApplyWatermark(ref Bitmap SourceImage, ref Bitmap Watermark, int Position, float Opacity)
         {
-            Bitmap BWImage = new Bitmap(SourceImage.Width, SourceImage.Height);
+            Bitmap Result = new Bitmap(SourceImage.Width, SourceImage.Height);
 
-            using(Graphics graph = Graphics.FromImage(BWImage))
+            using(Graphics graph = Graphics.FromImage(Result))
             {
                 graph.DrawImage(SourceImage, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height), new Rectangle (0, 0, SourceImage.Width, SourceImage.Height), GraphicsUnit.Pixel);
 
@@ -509,7 +509,7 @@ namespace PDF_editor.VideoProject
                 ia.Dispose();
             }
 
-            return BWImage;
+            return Result;
         }
     }
 }

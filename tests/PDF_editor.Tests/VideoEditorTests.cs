@@ -181,7 +181,7 @@ namespace PDF_editor.Tests
             Assert.Equal(0.5, Audio.Scale);
 
             Ui.Get<ScrollBar>(Form, "sbTimeOffset").Value = 4;
-            Ui.Call(Form, "kryptonScrollBar1_Scroll", null, new ScrollEventArgs(ScrollEventType.ThumbPosition, 4));
+            Ui.Call(Form, "sbTimeOffset_Scroll", null, new ScrollEventArgs(ScrollEventType.ThumbPosition, 4));
             Assert.Equal(4, Frames.TimeOffset);
             Assert.Equal(4, Audio.TimeOffset);
         }
