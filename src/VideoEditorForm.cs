@@ -906,7 +906,11 @@ namespace PDF_editor
 
             if (D.ShowDialog() == DialogResult.OK)
             {
-                Bitmap BMP = new Bitmap(D.FileName);
+                // The frame keeps a 32-bit copy, as page renders are: a JPG or a PNG without
+                // transparency opens 24-bit, which GDI+ under Mono cannot turn once it has been drawn.
+                Bitmap BMP;
+                using (Bitmap FileImage = new Bitmap(D.FileName))
+                    BMP = new Bitmap(FileImage);
                 // A new image frame goes right after the selected one. It has no PageNbr set, so
                 // rendering uses its Image and not the source PDF.
                 Scenario.Frames.Insert(FramesTimeLine.SelectedFrame + 1, new Frame()

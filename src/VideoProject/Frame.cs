@@ -33,11 +33,13 @@ namespace PDF_editor.VideoProject
             return (byte[])converter.ConvertTo(image, typeof(byte[]));
         }
         /// <summary>
-        /// GDI+ reads the stream for as long as the image lives, so the stream is left open with it.
+        /// Returns a 32-bit copy, which no longer needs the stream: a frame stored as JPEG comes back
+        /// 24-bit, and GDI+ under Mono cannot turn such a bitmap once it has been drawn.
         /// </summary>
         public static Image byteArrayToImage(byte[] bytesArr)
         {
-            return System.Drawing.Image.FromStream(new MemoryStream(bytesArr));
+            using (Image Stored = System.Drawing.Image.FromStream(new MemoryStream(bytesArr)))
+                return new Bitmap(Stored);
         }
 
         /// <summary>

@@ -81,6 +81,16 @@ namespace PDF_editor.Tests
         }
 
         /// <summary>
+        /// A 64x32 JPG, which opens as a 24-bit bitmap.
+        /// </summary>
+        static string MakeJpg()
+        {
+            string FileName = Path.Combine(Ui.TempFolder(), "frame.jpg");
+            new Bitmap(64, 32).Save(FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
+            return FileName;
+        }
+
+        /// <summary>
         /// Frames, size and audio streams of a video, as ffprobe counts them.
         /// </summary>
         static string Probe(string FileName)
@@ -202,11 +212,13 @@ namespace PDF_editor.Tests
             Ui.Click(Form, "btnRotateRight_Click");
             Assert.Equal(new Size(556, 720), S.Frames[0].Image.Size);
 
-            string Png = Path.Combine(Ui.TempFolder(), "frame.png");
-            new Bitmap(64, 32).Save(Png);
-            Ui.Click(Form, "btnAddImage_Click", Png);
-            Assert.Equal(new Size(64, 32), S.Frames[1].Image.Size);
+            Ui.Click(Form, "btnAddImage_Click", MakeJpg());
             Assert.True(S.Frames[1].PageNbr < 0);
+            // A JPG frame is drawn in the timeline, then turned.
+            ClickBlock(Frames, 100);
+            Frames.DrawToBitmap(new Bitmap(Frames.Width, Frames.Height), Frames.ClientRectangle);
+            Ui.Click(Form, "btnRotateRight_Click");
+            Assert.Equal(new Size(32, 64), S.Frames[1].Image.Size);
 
             // Pages 1 and 3 of another PDF go after the selected frame, in their order.
             ClickBlock(Frames, 20);
@@ -400,6 +412,8 @@ namespace PDF_editor.Tests
             S.Frames[2].Effects.Add("Zoom Out");
             Ui.Click(Form, "btnRotateLeft_Click");
             Ui.Click(Form, "btnAddAudioFrame_Click", MakeMp3(2));
+            // A frame kept as the JPG's own bitmap, as projects saved before were.
+            S.Frames.Add(new Frame() { Image = new Bitmap(MakeJpg()), Duration = 400 });
             string Project = Path.Combine(Ui.TempFolder(), "project.vps");
 
             Ui.Click(Form, "saveProjectToolStripMenuItem_Click", Project);
@@ -410,12 +424,18 @@ namespace PDF_editor.Tests
             VideoEditorForm Other = Open();
             Ui.Click(Other, "openProjectToolStripMenuItem_Click", Project);
             Scenario L = ScenarioOf(Other);
-            Assert.Equal(new[] { 5000, 1234, 5000 }, L.Frames.Select(F => F.Duration));
+            Assert.Equal(new[] { 5000, 1234, 5000, 400 }, L.Frames.Select(F => F.Duration));
             Assert.Equal(new[] { "Zoom Out" }, L.Frames[2].Effects);
             Assert.Equal(new Size(720, 509), L.Frames[0].Image.Size);
             Assert.Equal(S.AudioFrames[0].AudioFileName, L.AudioFrames.Single().AudioFileName);
             Assert.Equal(2, L.AudioFrames[0].Duration);
             Assert.Same(L, Ui.Get<Scenario>(Ui.Get<AudioTimeline>(Other, "AudioTimeLine"), "Scenario"));
+            // The JPG frame, drawn in the timeline, turns.
+            FramesTimeline Frames = Ui.Get<FramesTimeline>(Other, "FramesTimeLine");
+            ClickBlock(Frames, 343);
+            Frames.DrawToBitmap(new Bitmap(Frames.Width, Frames.Height), Frames.ClientRectangle);
+            Ui.Click(Other, "btnRotateLeft_Click");
+            Assert.Equal(new Size(32, 64), L.Frames[3].Image.Size);
 
             // Its video shows the pages of its own PDF, each 1018x720 from x 131: page 1 turned
             // left, its bar on its left edge, then the turned page 2, its bar 150 points from its
