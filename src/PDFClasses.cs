@@ -166,25 +166,9 @@ namespace PDF_editor
                 // Assumes Document has at least Pages.Count pages. An IndexOutOfRange here means
                 // the two lists have gone out of step.
                 PdfPage pdfPage = Document.Pages[i];
-                XGraphics gfx = XGraphics.FromPdfPage(pdfPage);
-                // PDFsharp places its drawing space by the MediaBox's size alone, so a MediaBox
-                // that a crop moved off the origin is followed here.
-                gfx.TranslateTransform(pdfPage.MediaBox.X1, -pdfPage.MediaBox.Y1);
+                XGraphics gfx = PageGraphics(pdfPage);
                 // This page as shown, which its own backgrounds fill.
-                XRect PageRect = pdfPage.Rotate % 180 != 0 ? new XRect(0, 0, pdfPage.Height, pdfPage.Width) : new XRect(0, 0, pdfPage.Width, pdfPage.Height);
-
-                if (pdfPage.Rotate % 180 != 0)
-                {
-                    // Pages turned a quarter get a rotation of Rotate - 180 about the centre, then
-                    // a shift, so that the objects, placed on the page as shown, land there. The
-                    // shift is half of (width - height) in both x and y, with opposite signs. For
-                    // example, 842 x 595 gives 123.5, so the translation is (123.5, -123.5).
-                    gfx.RotateAtTransform(pdfPage.Rotate - 180, new XPoint(pdfPage.Width / 2, pdfPage.Height / 2));
-                    double shift = (pdfPage.Width - pdfPage.Height) / 2;
-                    gfx.TranslateTransform(shift, -shift);
-                }
-                // Kept for the graphics that are made again for this page after an all-pages object.
-                XMatrix PageTransform = gfx.Transform;
+                XRect PageRect = PageRectangle(pdfPage);
 
                 if (SaveBackground)
                 {
@@ -220,8 +204,8 @@ namespace PDF_editor
                                         for (int j2 = 0; j2 < Document.Pages.Count; j2++)
                                         {
                                             // apply to JUST page j2
-                                            gfx = XGraphics.FromPdfPage(Document.Pages[j2]);
-                                            XRect rect = Document.Pages[j2].MediaBox.ToXRect();
+                                            gfx = PageGraphics(Document.Pages[j2]);
+                                            XRect rect = PageRectangle(Document.Pages[j2]);
                                             if (bg.PositionIndex == 0)
                                             {
                                                 // Fit matches the longer side of the page. For
@@ -255,7 +239,7 @@ namespace PDF_editor
                                             }
                                             gfx.Dispose();
                                         }
-                                        gfx = XGraphics.FromPdfPage(pdfPage); gfx.MultiplyTransform(PageTransform); // the loop leaves gfx disposed; later objects of page i need one, set up as before
+                                        gfx = PageGraphics(pdfPage); // the loop leaves gfx disposed; later objects of page i need one
                                     }
                                     else
                                     {
@@ -298,8 +282,8 @@ namespace PDF_editor
                                         gfx.Dispose();
                                         for (int j2 = 0; j2 < Document.Pages.Count; j2++)
                                         {
-                                            gfx = XGraphics.FromPdfPage(Document.Pages[j2]);
-                                            XRect rect = Document.Pages[j2].MediaBox.ToXRect();
+                                            gfx = PageGraphics(Document.Pages[j2]);
+                                            XRect rect = PageRectangle(Document.Pages[j2]);
                                             // Ceiling division so partial tiles cover the far
                                             // edge. For example, width 595 with 100-pixel tiles
                                             // gives 5 + 1 = 6 columns. Pixel size is used as the
@@ -318,7 +302,7 @@ namespace PDF_editor
                                             }
                                             gfx.Dispose();
                                         }
-                                        gfx = XGraphics.FromPdfPage(pdfPage); gfx.MultiplyTransform(PageTransform); // the loop leaves gfx disposed; later objects of page i need one, set up as before
+                                        gfx = PageGraphics(pdfPage); // the loop leaves gfx disposed; later objects of page i need one
                                     }
                                     else
                                     {
@@ -351,15 +335,15 @@ namespace PDF_editor
                                     // anything drawn earlier on that page in this pass.
                                     for (int k = 0; k < Pages.Count; k++)
                                     {
-                                        gfx = XGraphics.FromPdfPage(Document.Pages[k]);
-                                        XRect rect = Document.Pages[k].MediaBox.ToXRect();
+                                        gfx = PageGraphics(Document.Pages[k]);
+                                        XRect rect = PageRectangle(Document.Pages[k]);
                                         // Opacity is taken as 0..1 and scaled to an alpha of
                                         // 0..255. For example, 0.5 gives 128.
                                         XSolidBrush brush = new XSolidBrush(XColor.FromArgb((int)Math.Round(255 * bg.Opacity), bg.FillColor.R, bg.FillColor.G, bg.FillColor.B));
                                         gfx.DrawRectangle(brush, rect);
                                         gfx.Dispose();
                                     }
-                                    gfx = XGraphics.FromPdfPage(pdfPage); gfx.MultiplyTransform(PageTransform); // the loop leaves gfx disposed; later objects of page i need one, set up as before
+                                    gfx = PageGraphics(pdfPage); // the loop leaves gfx disposed; later objects of page i need one
                                 }
                                 else
                                 {
@@ -434,7 +418,7 @@ namespace PDF_editor
                             gfx.Dispose();
                             for (int k = 0; k < Pages.Count; k++)
                             {
-                                gfx = XGraphics.FromPdfPage(Document.Pages[k]);
+                                gfx = PageGraphics(Document.Pages[k]);
                                 for (int a = 0; a < s.Length; a++)
                                 {
                                     // Line a is moved down by a times the line height, and its box
@@ -445,7 +429,7 @@ namespace PDF_editor
                                 }
                                 gfx.Dispose();
                             }
-                            gfx = XGraphics.FromPdfPage(pdfPage); gfx.MultiplyTransform(PageTransform); // the loop leaves gfx disposed; later objects of page i need one, set up as before
+                            gfx = PageGraphics(pdfPage); // the loop leaves gfx disposed; later objects of page i need one
                         }
                         else
                         {
@@ -467,11 +451,11 @@ namespace PDF_editor
                             gfx.Dispose();
                             for (int k = 0; k < Pages.Count; k++)
                             {
-                                gfx = XGraphics.FromPdfPage(Document.Pages[k]);
+                                gfx = PageGraphics(Document.Pages[k]);
                                 gfx.DrawImage(xImg, img.Rectangle.Left, img.Rectangle.Top, img.Rectangle.Width, img.Rectangle.Height);
                                 gfx.Dispose();
                             }
-                            gfx = XGraphics.FromPdfPage(pdfPage); gfx.MultiplyTransform(PageTransform); // the loop leaves gfx disposed; later objects of page i need one, set up as before
+                            gfx = PageGraphics(pdfPage); // the loop leaves gfx disposed; later objects of page i need one
                         }
                         else
                         {
@@ -522,6 +506,35 @@ namespace PDF_editor
 
             Document.Save(tmpFileName);
             this.Update();
+        }
+
+        /// <summary>
+        /// Graphics in which objects placed on the page as shown land there. PDFsharp places its
+        /// drawing space by the MediaBox's size alone, so a MediaBox that a crop moved off the
+        /// origin is followed, and a turned page gets the opposite turn about its centre.
+        /// </summary>
+        static XGraphics PageGraphics(PdfPage pdfPage)
+        {
+            XGraphics gfx = XGraphics.FromPdfPage(pdfPage);
+            gfx.TranslateTransform(pdfPage.MediaBox.X1, -pdfPage.MediaBox.Y1);
+            if (pdfPage.Rotate % 360 != 0)
+            {
+                // A page turned a quarter then gets a shift of half of (width - height) in both x
+                // and y, with opposite signs. For example, 842 x 595 gives 123.5, so the
+                // translation is (123.5, -123.5).
+                gfx.RotateAtTransform(-pdfPage.Rotate, new XPoint(pdfPage.Width / 2, pdfPage.Height / 2));
+                double shift = pdfPage.Rotate % 180 != 0 ? (pdfPage.Width - pdfPage.Height) / 2 : 0;
+                gfx.TranslateTransform(shift, -shift);
+            }
+            return gfx;
+        }
+
+        /// <summary>
+        /// The page as shown, in the space of PageGraphics.
+        /// </summary>
+        static XRect PageRectangle(PdfPage pdfPage)
+        {
+            return pdfPage.Rotate % 180 != 0 ? new XRect(0, 0, pdfPage.Height, pdfPage.Width) : new XRect(0, 0, pdfPage.Width, pdfPage.Height);
         }
 
         /// <summary>
@@ -671,15 +684,16 @@ namespace PDF_editor
         {
             if (Document == null)
                 return 0;
-            // In points, cut down to an integer.
-            return (int)Document.Pages[PageIndex].Width.Value;
+            // In points as shown, cut down to an integer: a page turned a quarter shows its height
+            // across.
+            return (int)PageRectangle(Document.Pages[PageIndex]).Width;
         }
 
         public int GetPageHeight(int PageIndex)
         {
             if (Document == null)
                 return 0;
-            return (int)Document.Pages[PageIndex].Height.Value;
+            return (int)PageRectangle(Document.Pages[PageIndex]).Height;
         }
 
         /// <summary>

@@ -103,11 +103,12 @@ namespace PDF_editor.Tests
         }
 
         /// <summary>
-        /// Sets a pending rectangle as the mouse would leave it, from a rectangle in page units.
+        /// Sets a pending rectangle as the mouse would leave it, from a rectangle in page units on
+        /// the page as the edit panel shows it.
         /// </summary>
         static Rectangle Place(EditorForm Form, string Field, RectangleF PageRect)
         {
-            double Scale = Get<double>(Form, "CurrentPageScale");
+            double Scale = Get<Bitmap>(Form, "CurrentPageImage").Width / (double)Get<Control>(Form, "panelEditPage").Width;
             Rectangle R = Rectangle.Round(new RectangleF((float)(PageRect.X / Scale), (float)(PageRect.Y / Scale), (float)(PageRect.Width / Scale), (float)(PageRect.Height / Scale)));
             typeof(EditorForm).GetField(Field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Form, R);
             return R;
@@ -535,6 +536,39 @@ namespace PDF_editor.Tests
                 Assert.True(Near(Pixel(Tmp, i, 50, 750), 0, 0, 255), "page " + i);
                 Assert.NotEmpty(LettersIn(Tmp, i, new RectangleF(300, 600, 200, 60)));
             }
+            Close(Form);
+        }
+
+        [Fact]
+        public void ObjectsOnTurnedPagesLandWhereTheyWerePlaced()
+        {
+            EditorForm Form = Open();
+            string Tmp = TmpOf(Form);
+            ListView Pages = PagesTab(Form), Thumbnails = Get<ListView>(Form, "lvThumbnails");
+            // Page 1 turned a quarter, shown 792x612; page 2 turned a half.
+            Select(Pages, 0);
+            Ui.Click(Form, "btnRotate_Click");
+            Select(Pages, 1);
+            Ui.Click(Form, "btnRotate_Click");
+            Ui.Click(Form, "btnRotate_Click");
+            Get<TabControl>(Form, "tabControl").SelectedIndex = 0;
+            Paint(Form, "panelFigureColor", Color.Red);
+            for (int i = 0; i < 2; i++)
+            {
+                Select(Thumbnails, i);
+                Add(Form, "Figure", new RectangleF(448, 274, 159, 116));
+                Assert.True(Near(Pixel(Tmp, i, 600, 380), 255, 0, 0) && Near(Pixel(Tmp, i, 455, 280), 255, 0, 0), "page " + i);
+                Assert.True(Near(Pixel(Tmp, i, 440, 270), 255, 255, 255) && Near(Pixel(Tmp, i, 520, 400), 255, 255, 255), "page " + i);
+            }
+
+            // An image for all pages, placed on the upright page 3, stands at the same place on the turned ones.
+            Select(Thumbnails, 2);
+            Get<CheckBox>(Form, "cbImagesApplyToAllPages").Checked = true;
+            Ui.Click(Form, "btnAddImage_Click", Png(80, 40));
+            Place(Form, "NewImageRect", new RectangleF(100, 400, 80, 40));
+            Ui.Click(Form, "btnAddImageApply_Click");
+            for (int i = 0; i < 3; i++)
+                Assert.True(Near(Pixel(Tmp, i, 105, 405), 0, 255, 0) && Near(Pixel(Tmp, i, 175, 435), 0, 255, 0), "page " + i);
             Close(Form);
         }
 
